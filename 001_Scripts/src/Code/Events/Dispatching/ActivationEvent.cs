@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+namespace PelreLia
+{
+    public sealed class ActivationEvent : GameObjectEvent
+    {
+        private static List<IEventListener> _listeners = new List<IEventListener>();
+
+        public ActivationEvent()
+        {}
+
+        public override void DispatchToAll()
+        {
+            EventDispatcher.DispatchEvent(this, _listeners);
+        }
+
+        public static void AddListener(IEventListener listener)
+        {
+            _listeners.AddOnlyOnce(listener);
+        }
+
+        public static void RemoveListener(IEventListener listener)
+        {
+            _listeners.Remove(listener);
+        }
+    }
+}

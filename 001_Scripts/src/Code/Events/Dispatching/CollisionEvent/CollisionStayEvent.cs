@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+
+namespace PelreLia
+{
+    public sealed class CollisionStayEvent : CollisionEvent
+    {
+        private static List<IEventListener> _listeners = new List<IEventListener>();
+
+        public CollisionStayEvent()
+        {}
+
+        public override void DispatchToAll()
+        {
+            EventDispatcher.DispatchEvent(this, _listeners);
+        }
+
+        public static void AddListener(IEventListener listener)
+        {
+            _listeners.AddOnlyOnce(listener);
+        }
+
+        public static void RemoveListener(IEventListener listener)
+        {
+            _listeners.Remove(listener);
+        }
+    }
+}

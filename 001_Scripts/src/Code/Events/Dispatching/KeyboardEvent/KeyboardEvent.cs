@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+
+namespace PelreLia
+{
+    public abstract class KeyboardEvent : GFEvent
+    {
+        public Key key;
+        private static List<IEventListener> _listeners = new List<IEventListener>();
+
+        public KeyboardEvent()
+        {}
+
+        public override void DispatchToAll()
+        {
+            EventDispatcher.DispatchEvent(this, _listeners);
+        }
+
+        public static void AddListener(IEventListener listener)
+        {
+            _listeners.AddOnlyOnce(listener);
+        }
+
+        public static void RemoveListener(IEventListener listener)
+        {
+            _listeners.Remove(listener);
+        }
+    }
+}

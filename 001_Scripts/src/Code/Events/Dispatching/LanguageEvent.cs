@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+
+namespace PelreLia
+{
+    public sealed class LanguageEvent : GFEvent
+    {
+        public Language language;
+        private static List<IEventListener> _listeners = new List<IEventListener>();
+
+        public LanguageEvent(Language language)
+        {
+            this.language = language;
+        }
+
+        public override void DispatchToAll()
+        {
+            EventDispatcher.DispatchEvent(this, _listeners);
+        }
+
+        public static void AddListener(IEventListener listener)
+        {
+            _listeners.AddOnlyOnce(listener);
+        }
+
+        public static void RemoveListener(IEventListener listener)
+        {
+            _listeners.Remove(listener);
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+
+namespace PelreLia
+{
+    public sealed class MouseUpEvent : MouseEvent
+    {
+        public bool asButton;
+        private static List<IEventListener> _listeners = new List<IEventListener>();
+
+        public MouseUpEvent()
+        {}
+
+        public override void DispatchToAll()
+        {
+            EventDispatcher.DispatchEvent(this, _listeners);
+        }
+
+        public static void AddListener(IEventListener listener)
+        {
+            _listeners.AddOnlyOnce(listener);
+        }
+
+        public static void RemoveListener(IEventListener listener)
+        {
+            _listeners.Remove(listener);
+        }
+    }
+}

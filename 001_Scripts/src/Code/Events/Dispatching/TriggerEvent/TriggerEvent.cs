@@ -1,0 +1,30 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+namespace PelreLia
+{
+    public abstract class TriggerEvent : GFEvent
+    {
+        public GameObject source;
+        public GameObject other;
+        private static List<IEventListener> _listeners = new List<IEventListener>();
+
+        public TriggerEvent()
+        {}
+
+        public override void DispatchToAll()
+        {
+            EventDispatcher.DispatchEvent(this, _listeners);
+        }
+
+        public static void AddListener(IEventListener listener)
+        {
+            _listeners.AddOnlyOnce(listener);
+        }
+
+        public static void RemoveListener(IEventListener listener)
+        {
+            _listeners.Remove(listener);
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+namespace PelreLia
+{
+    public sealed class PointerEnterEvent : UIEvent
+    {
+        public Vector2 position;
+        private static List<IEventListener> _listeners = new List<IEventListener>();
+
+        public PointerEnterEvent(GameObject source)
+        {
+            this.source = source;
+        }
+
+        public override void DispatchToAll()
+        {
+            EventDispatcher.DispatchEvent(this, _listeners);
+        }
+
+        public static void AddListener(IEventListener listener)
+        {
+            _listeners.AddOnlyOnce(listener);
+        }
+
+        public static void RemoveListener(IEventListener listener)
+        {
+            _listeners.Remove(listener);
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+namespace PelreLia
+{
+    public abstract class UIEvent : GFEvent
+    {
+        public GameObject source;
+        private static List<IEventListener> _listeners = new List<IEventListener>();
+
+        public UIEvent()
+        {}
+
+        public override void DispatchToAll()
+        {
+            EventDispatcher.DispatchEvent(this, _listeners);
+        }
+
+        public static void AddListener(IEventListener listener)
+        {
+            _listeners.AddOnlyOnce(listener);
+        }
+
+        public static void RemoveListener(IEventListener listener)
+        {
+            _listeners.Remove(listener);
+        }
+    }
+}

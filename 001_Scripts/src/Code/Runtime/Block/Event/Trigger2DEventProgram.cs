@@ -1,0 +1,27 @@
+using UnityEngine;
+
+namespace PelreLia
+{
+  /// <summary>
+  /// Base class for Trigger 2D event programs.
+  /// </summary>
+  public abstract class Trigger2DEventProgram : EventProgram
+  {
+    private Parameter sourceParam;
+    private Parameter otherParam;
+
+    protected override void CacheParameters()
+    {
+      sourceParam = GetParameter("Source");
+      otherParam = GetParameter("Other");
+    }
+    
+    protected override void SetParameters(GFEvent e)
+    {
+      TriggerEvent te = e as TriggerEvent;
+      sourceParam.SetValue(te.source);
+      otherParam.SetValue(te.other);
+    }
+    
+  }
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+
+namespace PelreLia
+{
+  /// <summary>
+  /// A Program to be executed every frame while a trigger type Collider in the listening range is invaded.
+  /// </summary>
+  [HelpAttribute("en", "Program to be executed every frame while a trigger type Collider in the listening range is invaded.")]
+  [HelpAttribute("es", "Programa que se ejecutará cada fotograma mientras un Collider tipo trigger en el rango de escucha esté invadido.")]
+
+  [AddComponentMenu("")]
+  public sealed class OnTriggerStay : TriggerEventProgram
+  {
+    private EventController[] _controllers;
+
+    protected override void RegisterAsListener()
+    {
+      _controllers = RegisterAsListener(typeof(TriggerStayEvent), typeof(TriggerController), new EventController.CreateControllerDelegate(TriggerController.AddController));
+
+      if (listeningRange == EventListeningRange.SceneHierarchy)
+      {
+        TriggerStayEvent.AddListener(this);
+      }
+    }
+
+    protected override void UnRegisterAsListener()
+    {
+      TriggerStayEvent.RemoveListener(this);
+
+      UnRegisterAsListener(typeof(TriggerStayEvent), typeof(TriggerController));
+    }
+
+    private void OnTransformChildrenChanged()
+    {
+      if (listeningRange == EventListeningRange.GameObjectHierarchy)
+      {
+        UnsubscribeFrom(_controllers, typeof(TriggerStayEvent));
+        _controllers = EventController.GetControllersInHierarchyOf(typeof(TriggerController), listeningTarget, new EventController.CreateControllerDelegate(TriggerController.AddController));
+        SubscribeTo(_controllers, typeof(TriggerStayEvent));
+      }
+    }
+  }
+}

@@ -1,0 +1,86 @@
+using UnityEngine;
+
+namespace PelreLia
+{
+	/// <summary>
+	/// Makes the collision detection system ignore all collisions between the specified layers or Collider2D.
+	/// </summary>
+	[AddComponentMenu("")]
+    [Help("es", "Indica al sistema de detección de colisiones que ingnore las colisiones entre las capas o Collider2D especificados.")]
+	[Help("en", "Makes the collision detection system ignore all collisions between the specified layers or Collider2D.")]
+    public sealed class IgnoreCollision2D : Action
+	{
+		// Fields:
+		public enum Between
+		{
+			Colliders,
+			Layers
+		}
+
+		[SerializeField]
+		private Between _between = Between.Colliders;
+
+		[SerializeField]
+		private Collider2D _collider1 = null;
+
+		[SerializeField]
+		private Variable _collider1Var = null;
+
+		[SerializeField]
+		private Collider2D _collider2 = null;
+
+		[SerializeField]
+		private Variable _collider2Var = null;
+
+		[SerializeField]
+		private int _layer1 = 0;
+
+		[SerializeField]
+		private Variable _layer1Var = null;
+
+		[SerializeField]
+		private int _layer2 = 0;
+
+		[SerializeField]
+		private Variable _layer2Var = null;
+
+
+		// Methods:
+		protected override void OnExecute()
+		{
+			switch (_between)
+			{
+				case Between.Colliders:
+				{
+					Collider2D collider1 = _collider1Var.GetComponent<Collider2D>(_collider1);
+					Collider2D collider2 = _collider2Var.GetComponent<Collider2D>(_collider2);
+					Execute(collider1, collider2);
+					break;
+				}
+				case Between.Layers:
+				{
+					int layer1 = _layer1Var.GetValue(_layer1);
+					int layer2 = _layer2Var.GetValue(_layer2);
+					Execute(layer1, layer2);
+					break;
+				}
+			}
+		}
+
+        public static void Execute(Collider2D collider1, Collider2D collider2)
+        {
+            if (collider1 == null || collider2 == null) { return; }
+			Physics2D.IgnoreCollision(collider1, collider2, true);
+		}
+
+		public static void Execute(int layer1, int layer2)
+		{
+			Physics2D.IgnoreLayerCollision(layer1, layer2, true);
+		}
+
+        protected override void OnDelegate ()
+		{
+			Skip();
+		}
+	}
+}

@@ -1,0 +1,77 @@
+using UnityEngine;
+
+namespace PelreLia {
+
+	[AddComponentMenu("")]
+	[Help("es", "Divide el valor numérico de la Variable especificada.")]
+	[Help("en", "Divides the numeric value of the specified Variable.")]
+	public sealed class DivideVariableValue : NumericVariableAction
+	{
+		protected override int GetDefaultIntValue()
+		{
+			return 2;
+		}
+
+		protected override float GetDefaultFloatValue()
+		{
+			return 2.0f;
+		}
+
+		protected override void OnExecute()
+		{
+			Execute(variable, this);
+		}
+
+		public static void Execute(Variable variable, ValueAction valueAction)
+		{
+			if (variable == null)
+			{
+				return;
+			}
+
+			if (valueAction == null)
+			{
+				return;
+			}
+
+			Variable subject = variable.isIndirect ? variable.indirection : variable;
+
+			if (subject == null)
+			{
+				return;
+			}
+
+			if (subject.isReadOnly)
+			{
+				return;
+			}
+
+			switch (subject.dataType)
+			{
+				case DataType.Boolean:
+					break;
+				case DataType.Integer:
+					subject.intValue /= valueAction.intValue;
+					break;
+				case DataType.Float:
+					subject.floatValue /= valueAction.floatValue;
+					break;
+				case DataType.Vector2:
+					subject.vector2Value = VectorExt.Divide(subject.vector2Value, valueAction.vector2Value);
+					break;
+				case DataType.Vector3:
+					subject.vector3Value = VectorExt.Divide(subject.vector3Value, valueAction.vector3Value);
+					break;
+				case DataType.Rect:
+					subject.rectValue = RectExt.Divide(subject.rectValue, valueAction.rectValue);
+					break;
+				case DataType.Bounds:
+					subject.boundsValue = BoundsExt.Divide(subject.boundsValue, valueAction.boundsValue);
+					break;
+				case DataType.Vector4:
+					subject.vector4Value = VectorExt.Divide(subject.vector4Value, valueAction.vector4Value);
+					break;
+			}
+		}
+	}
+}

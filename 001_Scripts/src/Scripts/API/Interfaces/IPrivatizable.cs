@@ -1,0 +1,12 @@
+using UnityEngine;
+
+
+namespace PelreLia
+{
+    public interface IPrivatizable
+    {
+        bool IsPrivate();
+
+        Object GetPrivatizer();
+    }
+}

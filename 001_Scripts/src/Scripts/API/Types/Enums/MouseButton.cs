@@ -1,0 +1,11 @@
+namespace PelreLia
+{
+    public enum MouseButton
+    {
+        Left,
+
+        Right,
+
+        Middle
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelreLia
+{
+    public enum None
+    {
+        None
+    }
+}

@@ -1,0 +1,9 @@
+namespace PelreLia
+{
+    public enum PathType
+    {
+        Spline,
+
+        Linear
+    }
+}

@@ -1,0 +1,13 @@
+namespace PelreLia
+{
+    public enum PlatformType
+    {
+        Desktop,
+
+        Mobile,
+        
+        Console,
+        
+        Web
+    }
+}

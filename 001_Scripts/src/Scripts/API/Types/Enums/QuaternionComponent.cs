@@ -1,0 +1,13 @@
+namespace PelreLia
+{
+    public enum QuaternionComponent
+    {
+        X,
+
+        Y,
+
+        Z,
+
+        W
+    }
+}

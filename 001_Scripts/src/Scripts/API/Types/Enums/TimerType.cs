@@ -1,0 +1,14 @@
+using UnityEngine;
+
+
+namespace PelreLia
+{
+    public enum TimerType
+    {
+        Stopwatch,
+
+        Countdown,
+
+        Chrono
+    }
+}

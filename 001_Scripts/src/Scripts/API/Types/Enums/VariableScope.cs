@@ -1,0 +1,12 @@
+namespace PelreLia
+{
+    [HideInSelector]
+    public enum VariableScope
+    {
+        GameObject,
+
+        GameObjectHierarchy,
+
+        All
+    }
+}

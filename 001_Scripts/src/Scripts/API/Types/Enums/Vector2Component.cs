@@ -1,0 +1,9 @@
+namespace PelreLia
+{
+    public enum Vector2Component
+    {
+        X,
+
+        Y
+    }
+}

@@ -1,0 +1,11 @@
+namespace PelreLia
+{
+    public enum Vector3Component
+    {
+        X,
+
+        Y,
+
+        Z
+    }
+}

@@ -1,0 +1,13 @@
+namespace PelreLia
+{
+    public enum Vector4Component
+    {
+        X,
+
+        Y,
+
+        Z,
+
+        W
+    }
+}

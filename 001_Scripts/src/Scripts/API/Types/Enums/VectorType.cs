@@ -1,0 +1,11 @@
+namespace PelreLia
+{
+    public enum VectorType
+    {
+        Vector2,
+
+        Vector3,
+
+        Vector4
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace PelreLia
+{
+	public abstract class ParameterEvent : GFEvent
+	{
+		public Parameter parameter;
+	}
+}

@@ -1,0 +1,7 @@
+namespace PelreLia
+{
+	public abstract class ProgramEvent : GFEvent
+	{
+		public Program program;
+	}
+}

@@ -1,0 +1,69 @@
+using UnityEngine;
+
+namespace PelreLia
+{
+	[AddComponentMenu("")]
+	[Help("en", "Restores the detection of collisions between the specified layers or Colliders.")]
+	[Help("es", "Restaura la detección de colisiones entre las capas o Colliders especificados.")]
+	public sealed class RestoreCollision : Action
+	{
+		public enum Between
+		{
+			Colliders,
+			Layers
+		}
+
+		[SerializeField]
+		private Between _between;
+		[SerializeField]
+		private Collider _collider1;
+		[SerializeField]
+		private Collider _collider2;
+		[SerializeField]
+		private Variable _collider1Var;
+		[SerializeField]
+		private Variable _collider2Var;
+		[SerializeField]
+		private int _layer1;
+		[SerializeField]
+		private int _layer2;
+		[SerializeField]
+		private Variable _layer1Var;
+		[SerializeField]
+		private Variable _layer2Var;
+
+		protected override void OnExecute()
+		{
+			switch(_between)
+			{
+			case Between.Colliders:
+				Collider collider1 = _collider1Var.GetComponent(_collider1);
+				Collider collider2 = _collider2Var.GetComponent(_collider2);
+				Execute(collider1, collider2);
+				break;
+			case Between.Layers:
+				int layer1 = _layer1Var.GetValue(_layer1);
+				int layer2 = _layer2Var.GetValue(_layer2);
+				Execute(layer1, layer2);
+				break;
+			}
+		}
+
+		public static void Execute(Collider collider1, Collider collider2)
+		{
+			if(collider1 == null || collider2 == null) return;
+
+			Physics.IgnoreCollision(collider1, collider2, false);
+		}
+
+		public static void Execute(int layer1, int layer2)
+		{
+			Physics.IgnoreLayerCollision(layer1, layer2, false);
+		}
+
+		protected override void OnDelegate()
+		{
+			Skip();
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace PelreLia
+{
+    public abstract class DrawGizmosAction : Action
+    {
+        protected DrawGizmosAction()
+        {
+        }
+    }
+}

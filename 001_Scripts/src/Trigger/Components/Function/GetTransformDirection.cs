@@ -1,0 +1,56 @@
+namespace PelreLia
+{
+    using UnityEngine;
+
+    [AddComponentMenu("")]
+    [Help("en", "Transforms the specified direction from local space of the given Transform to world space.")]
+    [Help("es", "Transforma la dirección especificada de espacio local del Transform dado al espacio del mundo.")]
+    public sealed class GetTransformDirection : Function
+    {
+        [SerializeField]
+        private Transform _target;
+
+        [SerializeField]
+        private Variable _targetVar;
+
+        [SerializeField]
+        private Vector3 _vector3Value;
+
+        [SerializeField]
+        private Variable _valueVar;
+
+        [SerializeField]
+        private bool _inverse;
+
+        [SerializeField]
+        private Variable _inverseVar;
+
+        protected override void OnReset()
+        {
+            _target = gameObject.GetComponent<Transform>();
+        }
+
+        protected override void OnExecute()
+        {
+            if (_output == null) return;
+
+            Transform target = _target;
+            if (target == null)
+            {
+                target = _targetVar.GetComponent<Transform>(_target);
+                if (target == null) return;
+            }
+
+            Vector3 val = _valueVar.GetValue(_vector3Value);
+
+            if (_inverseVar.GetValue(_inverse))
+            {
+                _output.SetValue(target.InverseTransformDirection(val));
+            }
+            else
+            {
+                _output.SetValue(target.TransformDirection(val));
+            }
+        }
+    }
+}

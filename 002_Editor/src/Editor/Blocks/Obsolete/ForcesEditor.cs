@@ -1,0 +1,8 @@
+using PelreLia;
+using UnityEditor;
+
+namespace PelreLia
+{
+	[CustomEditor(typeof(Forces))]
+	internal sealed class ForcesEditor : LegacyContainerEditor {}
+}

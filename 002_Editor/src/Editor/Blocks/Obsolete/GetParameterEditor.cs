@@ -1,0 +1,8 @@
+using PelreLia;
+using UnityEditor;
+
+namespace PelreLia
+{
+	[CustomEditor(typeof(GetParameter), true)]
+	internal sealed class GetParameterEditor : ObsoleteEditor {}
+}

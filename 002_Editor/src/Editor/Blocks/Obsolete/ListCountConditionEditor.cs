@@ -1,0 +1,8 @@
+using PelreLia;
+using UnityEditor;
+
+namespace PelreLia
+{
+	[CustomEditor(typeof(ListCountCondition), true)]
+	internal sealed class ListCountConditionEditor : ObsoleteEditor {}
+}

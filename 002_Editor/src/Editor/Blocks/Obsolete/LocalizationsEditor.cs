@@ -1,0 +1,8 @@
+using PelreLia;
+using UnityEditor;
+
+namespace PelreLia
+{
+	[CustomEditor(typeof(Localizations))]
+	internal sealed class LocalizationsEditor : LegacyContainerEditor {}
+}

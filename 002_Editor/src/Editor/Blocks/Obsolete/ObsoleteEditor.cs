@@ -1,0 +1,10 @@
+using PelreLia;
+using UnityEditor;
+using UnityEngine;
+
+namespace PelreLia
+{
+	internal class ObsoleteEditor : BlockEditor
+	{
+	}
+}

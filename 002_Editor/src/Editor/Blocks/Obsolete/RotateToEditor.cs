@@ -1,0 +1,8 @@
+using PelreLia;
+using UnityEditor;
+
+namespace PelreLia
+{
+	[CustomEditor(typeof(RotateTo))]
+	internal sealed class RotateToEditor : ObsoleteEditor {}
+}

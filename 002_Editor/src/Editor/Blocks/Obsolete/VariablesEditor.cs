@@ -1,0 +1,8 @@
+using PelreLia;
+using UnityEditor;
+
+namespace PelreLia
+{
+	[CustomEditor(typeof(Variables))]
+	internal sealed class VariablesEditor : LegacyContainerEditor {}
+}

@@ -1,0 +1,85 @@
+using UnityEditor;
+using UnityEngine;
+
+namespace PelreLia
+{
+	[CustomEditor(typeof(GetAudioReverbFilterProperty), true)]
+	internal sealed class GetAudioReverbFilterPropertyEditor : FunctionEditor
+	{
+		private static string[] _properties = EnumUtils.EnumToStringArray(typeof(GetAudioReverbFilterProperty.Property), true);
+		private static EditorMessage PROPERTY_OBSOLETE = EditorMessage.Warning("Property is obsolete.");
+		
+		private SerializedProperty _source;
+		private SerializedProperty _sourceVar;
+	
+		private SerializedProperty _property;
+		
+		protected override void OnActionGUI()
+		{
+			PropertyField("Source", _source, _sourceVar, typeof(AudioReverbFilter));
+			
+			PropertyField("Property", _property, _properties);
+			
+			switch ((GetAudioReverbFilterProperty.Property)_property.enumValueIndex)
+			{
+				case GetAudioReverbFilterProperty.Property.DecayHFRatio:
+					OutputField(DataType.Float);
+					break;
+				case GetAudioReverbFilterProperty.Property.DecayTime:
+					OutputField(DataType.Float);
+					break;
+				case GetAudioReverbFilterProperty.Property.Density:
+					OutputField(DataType.Float);
+					break;
+				case GetAudioReverbFilterProperty.Property.Diffusion:
+					OutputField(DataType.Float);
+					break;
+				case GetAudioReverbFilterProperty.Property.DryLevel:
+					OutputField(DataType.Float);
+					break;
+				case GetAudioReverbFilterProperty.Property.HFReference:
+					OutputField(DataType.Float);
+					break;
+				case GetAudioReverbFilterProperty.Property.LFReference:
+					OutputField(DataType.Float);
+					break;
+				case GetAudioReverbFilterProperty.Property.Reflections:
+					OutputField(DataType.Float);
+					break;
+				case GetAudioReverbFilterProperty.Property.ReflectionsDelay:
+					OutputField(DataType.Float);
+					break;
+				case GetAudioReverbFilterProperty.Property.Reverb:
+					OutputField(DataType.Float);
+					break;
+				case GetAudioReverbFilterProperty.Property.ReverbDelay:
+					OutputField(DataType.Float);
+					break;
+				case GetAudioReverbFilterProperty.Property.ReverbPreset:
+					OutputField(typeof(AudioReverbPreset));
+					break;
+				case GetAudioReverbFilterProperty.Property.RoomLF:
+					OutputField(DataType.Float);
+					break;
+				case GetAudioReverbFilterProperty.Property.RoomHF:
+					OutputField(DataType.Float);
+					break;
+				case GetAudioReverbFilterProperty.Property.Room:
+					OutputField(DataType.Float);
+					break;
+				case GetAudioReverbFilterProperty.Property.Preset:
+					break;
+			}
+		}
+		
+		protected override void OnActionValidate()
+		{
+			switch ((GetAudioReverbFilterProperty.Property)_property.enumValueIndex)
+			{
+				case GetAudioReverbFilterProperty.Property.Preset:
+					AddMessage(PROPERTY_OBSOLETE);
+					break;
+			}
+		}
+	}
+}

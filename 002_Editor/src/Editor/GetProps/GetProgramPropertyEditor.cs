@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEditor;
+
+namespace PelreLia
+{
+    [CustomEditor(typeof(GetProgramProperty), true)]
+    internal sealed class GetProgramPropertyEditor : FunctionEditor
+    {
+        private static string[] _properties = EnumUtils.EnumToStringArray(typeof(GetProgramProperty.Property), true);
+
+        private SerializedProperty _source;
+        private SerializedProperty _sourceVar;
+        private SerializedProperty _property;
+
+        protected override void OnActionGUI()
+        {
+            PropertyField("Source", _source, _sourceVar, typeof(Program));
+            PropertyField("Property", _property, _properties);
+
+            switch ((GetProgramProperty.Property)_property.enumValueIndex)
+            {
+                case GetProgramProperty.Property.Texture: this.OutputField(DataType.Object); break;
+                case GetProgramProperty.Property.Url: this.OutputField(typeof(string)); break;
+                case GetProgramProperty.Property.InitialProgram: this.OutputField(DataType.Object); break;
+                case GetProgramProperty.Property.LastActiveProgram: this.OutputField(DataType.Object); break;
+            }
+        }
+    }
+}

@@ -1,0 +1,47 @@
+namespace PelreLia
+{
+	using UnityEditor;
+	using UnityEngine;
+
+	[CustomEditor(typeof(ScaleRandomly))]
+	internal sealed class ScaleRandomlyEditor : TimeActionEditor
+	{
+		/// <summary>Workaround since arrays are not persistent.</summary>
+		private static string[] _easingTypes = EnumUtils.EnumToStringArray(typeof(EasingType), false);
+
+
+		private SerializedProperty _target;
+		private SerializedProperty _targetVar;
+		private SerializedProperty _min;
+		private SerializedProperty _minVar;
+		private SerializedProperty _max;
+		private SerializedProperty _maxVar;
+		private SerializedProperty _relative;
+		private SerializedProperty _easingType;
+		private SerializedProperty _easingCurve;
+		private SerializedProperty _easingCurveVar;
+
+
+		protected override void OnActionGUI()
+		{
+			this.PropertyField<Transform>("Transform", _target, _targetVar);
+			PropertyField("Min. Scale", _min, _minVar);
+			PropertyField("Max. Scale", _max, _maxVar);
+			PropertyField("Relative", _relative);
+			DurationField(true);
+			EasingField();
+			this.ElapsedTimeSlider();
+		}
+
+
+		private void EasingField()
+		{
+			PropertyField("Easing", _easingType, _easingTypes);
+
+			if (_easingType.enumValueIndex == (int)EasingType.Custom)
+			{
+				PropertyField("Easing Curve", _easingCurve, _easingCurveVar);
+			}
+		}
+	}
+}

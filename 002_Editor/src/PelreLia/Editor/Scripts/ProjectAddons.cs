@@ -1,0 +1,13 @@
+using UnityEditor;
+using PelreLia;
+
+namespace PelreLia
+{
+	[InitializeOnLoad()]
+	internal sealed class ProjectAddons
+	{
+		static ProjectAddons ()
+		{
+		}
+	}
+}

@@ -1,0 +1,13 @@
+#region Namespaces
+using UnityEditor;
+#endregion
+
+namespace PelreLia
+{
+	#region OnDoubleClickEditor
+	[CustomEditor(typeof(OnDoubleClick), true)]
+	internal sealed class OnDoubleClickEditor: PointerEventProgramEditor
+	{
+	}
+	#endregion
+}

@@ -1,0 +1,35 @@
+using UnityEditor;
+
+namespace PelreLia
+{
+	[CustomEditor(typeof(LoadScene), true)]
+	sealed class LoadSceneEditor : SceneActionEditor
+	{
+		private static int[] _specifierValues = new int[]
+		{
+			(int)LoadScene.Specifier.SceneReference,
+			(int)LoadScene.Specifier.NameString
+		};
+
+		SerializedProperty _additive;
+		SerializedProperty _asynchronous;
+
+		protected override void OnActionGUI()
+		{
+			PopupLabel(_specifier, _specifierOptions, _specifierValues);
+
+			switch((LoadScene.Specifier)_specifier.enumValueIndex)
+			{
+				case LoadScene.Specifier.SceneReference:
+					PropertyField("", _scene, _sceneVar);
+					break;
+				case LoadScene.Specifier.NameString:
+					SceneField();
+					break;
+			}
+
+			PropertyField("Additive", _additive);
+			PropertyField("Asynchronous", _asynchronous);
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace PelreLia
+{
+	internal class EditorControlEvent
+	{
+		public EditorControlEvent() {}
+	}
+}

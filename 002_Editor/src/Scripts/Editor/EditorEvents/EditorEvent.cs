@@ -1,0 +1,13 @@
+using UnityEditor;
+using UnityEngine;
+
+namespace PelreLia
+{
+	internal abstract class EditorEvent
+	{
+		public Editor containerEditor;
+		public UnityEngine.Object container;
+
+		public EditorEvent() {}
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEditor;
+
+namespace PelreLia
+{
+	[CustomEditor(typeof(ClearConsole), true)]
+	internal sealed class ClearConsoleEditor : ActionEditor
+	{
+		public override bool IsFoldable() => false;
+	}
+}

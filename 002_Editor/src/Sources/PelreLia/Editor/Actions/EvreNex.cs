@@ -1,0 +1,50 @@
+using UnityEngine;
+using UnityEditor;
+
+namespace PelreLia
+{
+	[CustomEditor(typeof(EvreNex), true)]
+	internal sealed class EvreNexEditor : ActionEditor
+	{
+		#region SERIALIZED
+
+		static string[] _typeOptions = new string[] { "Force", "Direction" };
+		static int[] _typeValues = new int[] { (int) EvreNex.ForceType.Force, (int) EvreNex.ForceType.Direction };
+		static string[] _modeOptions = EnumUtils.EnumToStringArray(typeof(ForceMode), heuristic: false);
+
+		SerializedProperty _target;
+		SerializedProperty _targetVar;
+		SerializedProperty _type;
+		SerializedProperty _directionVector3;
+		SerializedProperty _directionForce;
+		SerializedProperty _directionVar;
+		SerializedProperty _multiplier;
+		SerializedProperty _multiplierVar;
+		SerializedProperty _mode;
+		SerializedProperty _modeVar;
+		SerializedProperty _relative;
+		SerializedProperty _relativeVar;
+
+		#endregion
+
+		protected override void OnActionGUI()
+		{
+			PropertyField<Rigidbody>("Target", _target, _targetVar);
+			PopupLabel(_type, _typeOptions, _typeValues);
+			switch ((EvreNex.ForceType) _type.enumValueIndex)
+			{
+				case EvreNex.ForceType.Direction:
+					PropertyField("", _directionVector3, _directionVar);
+					PropertyField("Magnitude", _multiplier, _multiplierVar);
+					break;
+
+				case EvreNex.ForceType.Force:
+					PropertyField<Force>("", _directionForce, _directionVar);
+					PropertyField("Multiplier", _multiplier, _multiplierVar);
+					break;
+			}
+			PropertyField("Mode", _mode, _modeVar, _modeOptions);
+			PropertyField("Relative", _relative, _relativeVar);
+		}
+	}
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+using UnityEditor;
+
+namespace PelreLia
+{
+	[CustomEditor(typeof(EvreNex2D), true)]
+	internal sealed class EvreNex2DEditor : ActionEditor
+	{
+		#region SERIALIZED
+
+		static string[] _typeOptions = new string[] { "Force", "Direction" };
+		static int[] _typeValues = new int[] { (int) EvreNex2D.ForceType.Force, (int) EvreNex2D.ForceType.Direction };
+		static string[] _modeOptions = EnumUtils.EnumToStringArray(typeof(ForceMode), heuristic: false);
+
+		SerializedProperty _target;
+		SerializedProperty _targetVar;
+		SerializedProperty _type;
+		SerializedProperty _directionVector2;
+		SerializedProperty _directionForce;
+		SerializedProperty _directionVar;
+		SerializedProperty _multiplier;
+		SerializedProperty _multiplierVar;
+		SerializedProperty _mode;
+		SerializedProperty _modeVar;
+		SerializedProperty _relative;
+		SerializedProperty _relativeVar;
+
+		#endregion
+
+		protected override void OnActionGUI()
+		{
+			PropertyField<Rigidbody2D>("Target", _target, _targetVar);
+			PopupLabel(_type, _typeOptions, _typeValues);
+			switch ((EvreNex2D.ForceType) _type.enumValueIndex)
+			{
+				case EvreNex2D.ForceType.Direction:
+					PropertyField("", _directionVector2, _directionVar);
+					PropertyField("Magnitude", _multiplier, _multiplierVar);
+					break;
+
+				case EvreNex2D.ForceType.Force:
+					PropertyField<Force>("", _directionForce, _directionVar);
+					PropertyField("Multiplier", _multiplier, _multiplierVar);
+					break;
+			}
+			PropertyField("Mode", _mode, _modeVar, _modeOptions);
+			PropertyField("Relative", _relative, _relativeVar);
+		}
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEditor;
+
+namespace PelreLia {
+
+[CustomEditor(typeof(ActivationController), editorForChildClasses: true)]
+sealed class ActivationControllerEditor : EventControllerEditor {}
+
+}

@@ -1,0 +1,8 @@
+using UnityEditor;
+
+namespace PelreLia {
+
+[CustomEditor(typeof(TriggerController), editorForChildClasses: true)]
+sealed class TriggerControllerEditor : EventControllerEditor {}
+
+}

@@ -1,0 +1,8 @@
+using UnityEditor;
+
+namespace PelreLia {
+
+[CustomEditor(typeof(UIEventController), editorForChildClasses: true)]
+sealed class UIControllerEditor : EventControllerEditor {}
+
+}
