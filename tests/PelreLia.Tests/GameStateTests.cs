@@ -47,25 +47,34 @@ namespace PelreLia.Tests
 		}
 
 		[Fact]
-		public void PausingAPausedGameOrResumingARunningOneIsIgnored()
+		public void ActionsOnAGameNotInTheStateTheyChangeAreIgnored()
 		{
 			var go = new GameObject("Game");
+			OnGameStart onStart = Add<OnGameStart>(go);
 			OnGamePause onPause = Add<OnGamePause>(go);
 			OnGameResume onResume = Add<OnGameResume>(go);
+			OnGameOver onOver = Add<OnGameOver>(go);
 			OnStart start = Add<OnStart>(go);
 			start.ignorePause = true;
+			start.AddAction<GameOver>();
+			start.AddAction<StartGame>();
+			start.AddAction<StartGame>();
 			start.AddAction<ResumeGame>();
 			start.AddAction<PauseGame>();
 			start.AddAction<PauseGame>();
 			start.AddAction<ResumeGame>();
+			start.AddAction<GameOver>();
+			start.AddAction<GameOver>();
 
 			Player.Play();
 			Player.Frame();
 
+			Assert.Equal(1, onStart.executionCount);
 			Assert.Equal(1, onPause.executionCount);
 			Assert.Equal(1, onResume.executionCount);
+			Assert.Equal(1, onOver.executionCount);
 			// Each ignored action warns
-			Assert.Equal(2, Lines().Length);
+			Assert.Equal(5, Lines().Length);
 		}
 
 		[Fact]
@@ -74,10 +83,15 @@ namespace PelreLia.Tests
 			var go = new GameObject("Game");
 			Variable plain = AddVariable(go, "plain", 0);
 			Variable always = AddVariable(go, "always", 0);
+			Variable waited = AddVariable(go, "waited", 0);
 			Set(Add<OnUpdate>(go).AddAction<IncrementVariableValue>(), "_variable", plain);
 			OnUpdate ignoring = Add<OnUpdate>(go);
 			ignoring.ignorePause = true;
 			Set(ignoring.AddAction<IncrementVariableValue>(), "_variable", always);
+			// Its Wait counts game time, which stands still while paused
+			OnStart waiter = Add<OnStart>(go);
+			Set(waiter.AddAction<Wait>(), "_duration", 1f);
+			Set(waiter.AddAction<IncrementVariableValue>(), "_variable", waited);
 			// Pauses the game for half a second of real time
 			OnStart pauser = Add<OnStart>(go);
 			pauser.ignorePause = true;
@@ -95,6 +109,9 @@ namespace PelreLia.Tests
 			Assert.Equal(4, always.GetValue(0));
 			Player.Frame(0.25f);
 			Assert.Equal(3, plain.GetValue(0));
+			Assert.Equal(0, waited.GetValue(0));
+			Player.Frame(0.25f);
+			Assert.Equal(1, waited.GetValue(0));
 		}
 	}
 }

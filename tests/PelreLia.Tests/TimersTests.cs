@@ -38,6 +38,18 @@ namespace PelreLia.Tests
 		}
 
 		[Fact]
+		public void WhileTheGameIsPausedOnlyTimersThatIgnorePauseCount()
+		{
+			CreateTimer(new GameObject("Plain"), 0.5f, "plain");
+			CreateTimer(new GameObject("Ignoring"), 0.5f, "ignoring").ignorePause = true;
+			OnStart pauser = Add<OnStart>(new GameObject("Pauser"));
+			pauser.AddAction<PauseGame>();
+			Player.Play();
+			Player.Frames(30);
+			Assert.Equal(new[] { "ignoring" }, Lines());
+		}
+
+		[Fact]
 		public void StopPreventsExpiryAndRestartCountsFromZero()
 		{
 			GameObject go = new GameObject("Timer");

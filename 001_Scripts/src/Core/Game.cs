@@ -13,6 +13,9 @@ namespace PelreLia
 
 		public static bool paused { get; private set; }
 
+		// Time scale given back when the game resumes
+		private static float timeScale = 1f;
+
 		[RuntimeInitializeOnLoadMethod(RuntimeInitializeLoadType.SubsystemRegistration)]
 		private static void Init()
 		{
@@ -23,6 +26,8 @@ namespace PelreLia
 
 		public static void Start()
 		{
+			if(started)
+				return;
 			started = true;
 			over = false;
 			new GameStartEvent().DispatchToAll();
@@ -30,6 +35,8 @@ namespace PelreLia
 
 		public static void Finish()
 		{
+			if(!started || over)
+				return;
 			over = true;
 			new GameOverEvent().DispatchToAll();
 		}
@@ -39,6 +46,8 @@ namespace PelreLia
 			if(paused)
 				return;
 			paused = true;
+			timeScale = Time.timeScale;
+			Time.timeScale = 0f;
 			new GamePauseEvent().DispatchToAll();
 		}
 
@@ -47,6 +56,7 @@ namespace PelreLia
 			if(!paused)
 				return;
 			paused = false;
+			Time.timeScale = timeScale;
 			new GameResumeEvent().DispatchToAll();
 		}
 

@@ -113,7 +113,7 @@ namespace PelreLia
 			if(Game.paused && !ignorePause) return;
 
 			_expired = false;
-			_elapsedTime += Time.deltaTime;
+			_elapsedTime += ignorePause ? Time.unscaledDeltaTime : Time.deltaTime;
 			_lastTime = _elapsedTime;
 
 			if(type != TimerType.Chrono && _elapsedTime >= duration)
