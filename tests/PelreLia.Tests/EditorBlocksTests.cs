@@ -78,6 +78,47 @@ namespace PelreLia.Tests
 		}
 
 		[Fact]
+		public void IfIsBuiltInTheInspectorWithItsConditionsActionsAndElseActions()
+		{
+			var program = BlockFactory.CreateBlock<OnUpdate>(_go);
+			_go.GetPelreLia().AddBlock(program);
+
+			Return(_inspector, program.GetInstanceID() + "#Program.AddAction");
+			Choose("If");
+			Draw(_inspector);
+			var check = (If)program.GetActions().Single();
+			// A new If asks for its conditions first
+			Draw(_inspector);
+			Assert.Equal("Add Condition", EditorWindow.focusedWindow.titleContent.text);
+			Choose("Game");
+			Draw(_inspector);
+			Return(_inspector, check.GetInstanceID() + "#addAction");
+			Choose("Log Message");
+			Draw(_inspector);
+			GUIHost.Answer("Message", "started");
+			Draw(_inspector);
+			// The Else foldout opens the else actions and their add area
+			GUIHost.Click("Else");
+			Draw(_inspector);
+			Return(_inspector, check.GetInstanceID() + "#addElseAction");
+			Assert.Equal("Add Action", EditorWindow.focusedWindow.titleContent.text);
+			Choose("Start Game");
+			Draw(_inspector);
+
+			Assert.Equal(new[] { _go.GetComponent<GameCondition>() }, check.GetConditions());
+			Assert.Equal(new Action[] { _go.GetComponent<LogMessage>() }, check.GetActions(1));
+			Assert.Equal(new Action[] { _go.GetComponent<StartGame>() }, check.GetActions(2));
+
+			// Game Is Started: the first frame takes the else branch, the next ones the other
+			EditorHost.EnterPlayMode();
+			EditorHost.Frame();
+			Assert.True(Game.started);
+			Assert.Empty(Lines());
+			EditorHost.Frame();
+			Assert.Equal(new[] { "started" }, Lines());
+		}
+
+		[Fact]
 		public void ProgramsChangeTypeKeepingTheirActionsAndPlace()
 		{
 			Variable before = AddVariable(_go, "Before", 0);
@@ -261,6 +302,8 @@ namespace PelreLia.Tests
 			var program = Add<OnStart>(_go);
 			var moveTo = program.AddAction<MoveTo>();
 			var wait = program.AddAction<Wait>();
+			var check = program.AddAction<If>();
+			var listCount = check.AddCondition<ListCountCondition>();
 
 			EditorSceneManager.RaiseSceneOpened(SceneManager.GetActiveScene(), OpenSceneMode.Single);
 			Assert.Equal(new Block[] { program, variable }, _go.GetPelreLia().ToArray());
@@ -271,7 +314,9 @@ namespace PelreLia.Tests
 			EditorHost.Frame();
 			Assert.True(legacy == null);
 			Assert.True(moveTo == null);
-			Assert.Equal(new Action[] { wait }, program.GetActions());
+			Assert.Equal(new Action[] { wait, check }, program.GetActions());
+			Assert.True(listCount == null);
+			Assert.Empty(check.GetConditions());
 			Assert.Contains("[ PelreLia ]  Action \"Move To\" is obsolete and has been removed.", console.ToString());
 		}
 
