@@ -15,8 +15,10 @@ namespace PelreLia.Tests
 	{
 		readonly HttpListener _server = new HttpListener();
 		readonly string _url;
+		readonly byte[] _png = new Texture2D(3, 5).EncodeToPNG(), _wav = Wav(2, 8000, 4000);
 
-		// A local server: /hello answers a text, /echo the posted body, /slow answers late, anything else is not found
+		// A local server: /hello answers a text, /echo the posted body, /slow answers late, /image.png and /sound.wav
+		// a 3×5 PNG and half a second of 16-bit stereo WAV at 8 kHz, anything else is not found
 		public WebRequestsTests()
 		{
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -38,14 +40,27 @@ namespace PelreLia.Tests
 				_ = Task.Run(async () =>
 				{
 					string path = context.Request.Url.AbsolutePath, body = "Hello web";
+					byte[] bytes = path == "/image.png" ? _png : path == "/sound.wav" ? _wav : null;
 					if (path == "/echo") body = context.Request.ContentType + " " + new StreamReader(context.Request.InputStream).ReadToEnd();
 					else if (path == "/slow") await Task.Delay(3000);
-					else if (path != "/hello") context.Response.StatusCode = 404;
-					byte[] bytes = Encoding.UTF8.GetBytes(body);
+					else if (path != "/hello" && bytes == null) context.Response.StatusCode = 404;
+					bytes = bytes ?? Encoding.UTF8.GetBytes(body);
 					try { context.Response.OutputStream.Write(bytes, 0, bytes.Length); context.Response.Close(); }
 					catch (Exception) {}
 				});
 			}
+		}
+
+		static byte[] Wav(short channels, int frequency, int samples)
+		{
+			MemoryStream file = new MemoryStream();
+			BinaryWriter writer = new BinaryWriter(file, Encoding.ASCII);
+			int size = samples * channels * 2;
+			writer.Write("RIFF".ToCharArray()); writer.Write(36 + size); writer.Write("WAVEfmt ".ToCharArray());
+			writer.Write(16); writer.Write((short)1); writer.Write(channels); writer.Write(frequency);
+			writer.Write(frequency * channels * 2); writer.Write((short)(channels * 2)); writer.Write((short)16);
+			writer.Write("data".ToCharArray()); writer.Write(size); writer.Write(new byte[size]);
+			return file.ToArray();
 		}
 
 		public override void Dispose()
@@ -103,6 +118,34 @@ namespace PelreLia.Tests
 			Assert.Equal("Hello web", text.stringValue);
 			Assert.Equal(9, length.intValue);
 			Assert.Equal(new[] { "successful" }, Lines());
+		}
+
+		[Fact]
+		public void ImageAndAudioResponsesAreMadeFromTheBytesReceived()
+		{
+			GameObject go = new GameObject("Web");
+			Variable imageRequest = AddVariable(go, "imageRequest", go), image = AddVariable(go, "image", go);
+			Variable soundRequest = AddVariable(go, "soundRequest", go), sound = AddVariable(go, "sound", go);
+			Variable textRequest = AddVariable(go, "textRequest", go), notImage = AddVariable(go, "notImage", go);
+			OnStart program = Add<OnStart>(go);
+			Request(program, imageRequest, _url + "image.png");
+			Send(program, imageRequest, image, SendWebRequest.ResponseType.Image);
+			Request(program, soundRequest, _url + "sound.wav");
+			Send(program, soundRequest, null, SendWebRequest.ResponseType.Success);
+			GetWebRequestResponse response = program.AddAction<GetWebRequestResponse>();
+			Set(response, "_sourceVar", soundRequest);
+			Set(response, "_responseType", GetWebRequestResponse.ResponseType.Audio);
+			Set(response, "_output", sound);
+			Request(program, textRequest, _url + "hello");
+			Send(program, textRequest, notImage, SendWebRequest.ResponseType.Image);
+			Player.Play();
+			PlayUntilFinished(program);
+			Texture2D texture = (Texture2D)image.objectValue;
+			Assert.Equal(new[] { 3, 5 }, new[] { texture.width, texture.height });
+			AudioClip clip = (AudioClip)sound.objectValue;
+			Assert.Equal(new[] { 2, 8000 }, new[] { clip.channels, clip.frequency });
+			Assert.Equal(0.5f, clip.length);
+			Assert.True(notImage.objectValue == null);
 		}
 
 		[Fact]

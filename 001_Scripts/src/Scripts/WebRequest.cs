@@ -70,7 +70,11 @@ namespace PelreLia
 		{
 			get
 			{
-				if (_image == null && successful) _image = new Texture2D(2, 2) { name = _url };
+				if (_image == null && successful)
+				{
+					Texture2D image = new Texture2D(2, 2) { name = _url };
+					if (image.LoadImage(_response)) _image = image;
+				}
 				return _image;
 			}
 		}
@@ -79,9 +83,34 @@ namespace PelreLia
 		{
 			get
 			{
-				if (_audio == null && successful) _audio = AudioClip.Create(_url, 0, 1, 44100, false);
+				if (_audio == null && successful) _audio = ReadWav(_url, _response);
 				return _audio;
 			}
+		}
+
+		// An audio clip with the channels, frequency and length a WAV file's "fmt " and "data" chunks give; null for other bytes
+		private static AudioClip ReadWav(string name, byte[] bytes)
+		{
+			if (bytes == null || bytes.Length < 12 || Encoding.ASCII.GetString(bytes, 0, 4) != "RIFF" || Encoding.ASCII.GetString(bytes, 8, 4) != "WAVE") return null;
+			int channels = 0, frequency = 0, bits = 0;
+			for (int i = 12; i + 8 <= bytes.Length; )
+			{
+				string id = Encoding.ASCII.GetString(bytes, i, 4);
+				int size = BitConverter.ToInt32(bytes, i + 4);
+				if (size < 0) break;
+				if (id == "fmt " && i + 24 <= bytes.Length)
+				{
+					channels = BitConverter.ToInt16(bytes, i + 10);
+					frequency = BitConverter.ToInt32(bytes, i + 12);
+					bits = BitConverter.ToInt16(bytes, i + 22);
+				}
+				else if (id == "data" && channels > 0 && bits > 0)
+				{
+					return AudioClip.Create(name, Math.Min(size, bytes.Length - i - 8) / (channels * bits / 8), channels, frequency, false);
+				}
+				i += 8 + size + (size & 1);
+			}
+			return null;
 		}
 
 		public static WebRequest CreateGetRequest(string url)

@@ -10,15 +10,17 @@ namespace UnityEngine {
 	public enum AudioVelocityUpdateMode { Auto = 0, Fixed = 1, Dynamic = 2 }
 
 	public sealed class AudioClip : Object {
-		int m_Samples, m_Frequency;
+		int m_Samples, m_Channels, m_Frequency;
 
 		AudioClip() {}
 
 		public float length { get { return m_Frequency > 0 ? (float)m_Samples / m_Frequency : 0f; } }
+		public int channels { get { return m_Channels; } }
+		public int frequency { get { return m_Frequency; } }
 
 		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
 		{
-			return new AudioClip { name = name, m_Samples = lengthSamples, m_Frequency = frequency };
+			return new AudioClip { name = name, m_Samples = lengthSamples, m_Channels = channels, m_Frequency = frequency };
 		}
 	}
 

@@ -1,6 +1,6 @@
 // Stand-in for Unity's UnityEngine.Texture, Texture2D, Texture3D and RenderTexture (Unity is not on these machines): only
 // the members PelreLia calls. A Texture2D keeps real RGBA32 pixel data (row 0 at the bottom, as in Unity) and
-// EncodeToPNG writes a real PNG file image.
+// EncodeToPNG writes a real PNG file image; LoadImage takes the size written in a PNG's header (pixels are not decoded).
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -72,6 +72,17 @@ namespace UnityEngine
 
 		// The pixels are kept on the CPU side only, so there is nothing to upload
 		public void Apply(bool updateMipmaps = true, bool makeNoLongerReadable = false) {}
+
+		// A PNG's width and height, from its IHDR chunk; false for bytes that are no PNG
+		public bool LoadImage(byte[] data)
+		{
+			byte[] signature = { 137, 80, 78, 71, 13, 10, 26, 10 };
+			if (data == null || data.Length < 24 || !new ReadOnlySpan<byte>(data, 0, 8).SequenceEqual(signature)) return false;
+			_width = (data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19];
+			_height = (data[20] << 24) | (data[21] << 16) | (data[22] << 8) | data[23];
+			_pixels = new Color32[_width * _height];
+			return true;
+		}
 
 		// An RGBA, 8 bits per channel PNG with no scanline filter, the image data deflated by ZLibStream
 		public byte[] EncodeToPNG()
