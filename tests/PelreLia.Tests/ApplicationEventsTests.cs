@@ -13,7 +13,7 @@ namespace PelreLia.Tests
 			typeof(ApplicationEventController).GetField("_initialized", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
 		}
 
-		// Unity sends OnApplicationPause(false) as the player starts, then focus, pause and quit as they happen
+		// Unity sends OnApplicationPause(false) after Awake as the player starts, then focus, pause and quit as they happen
 		[Fact]
 		public void ApplicationProgramsRunOnInitFocusPauseAndQuit()
 		{
@@ -27,9 +27,8 @@ namespace PelreLia.Tests
 			Player.Play();
 			GameObject control = Plugin.controlGameObject;
 			Assert.Single(control.GetComponents<ApplicationEventController>());
-
-			control.SendMessage("OnApplicationPause", false);
 			Assert.Equal(new[] { 1, 0 }, new[] { init.executionCount, pause.executionCount });
+
 			control.SendMessage("OnApplicationFocus", false);
 			Assert.Equal(1, focus.executionCount);
 			Assert.False(isFocused.GetValue(true));

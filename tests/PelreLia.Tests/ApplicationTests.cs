@@ -1,3 +1,4 @@
+using UnityEditor;
 using UnityEngine;
 using Xunit;
 
@@ -113,8 +114,11 @@ namespace PelreLia.Tests
 			Player.Frame();
 			Assert.Equal("after the breakpoint", Lines()[2]);
 			Assert.Equal(3, Lines().Length);
+			// Clear Console empties the editor's console
+			Assert.Equal(0, LogEntries.GetCount());
 			Player.Frame();
 			Assert.Equal("next frame", Lines()[3]);
+			Assert.Equal(1, LogEntries.GetCount());
 			Assert.Equal(1, proxy.pauses);
 			Assert.True(start.finished);
 		}

@@ -94,6 +94,19 @@ namespace PelreLia.Tests
 			Assert.Equal(new[] { "two a", "two b", "two a", "two b" }, Lines());
 		}
 
+		// Assets > Create > PelreLia > Macro saves it as a prefab asset, whose key runs it too
+		[Fact]
+		public void APrefabMacroRunsFromItsKey()
+		{
+			Assert.True(EditorApplication.ExecuteMenuItem("Assets/Create/PelreLia/Macro"));
+			Macro macro = Selection.activeGameObject.GetComponent<Macro>();
+			Set(macro, "_key", MacroKey.Key7);
+			macro.AddAction<LogMessage>().message = "from the prefab";
+			EditorApplication.ExecuteMenuItem("Tools/PelreLia/Macro/Key #7");
+			EditorHost.Frame(2);
+			Assert.Equal(new[] { "from the prefab" }, Lines());
+		}
+
 		// An error stops the program and says which; Cancel on the progress bar stops it too; the executor is free again
 		[Fact]
 		public void ErrorsAndCancelStopTheEditModeProgram()

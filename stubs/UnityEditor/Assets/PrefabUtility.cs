@@ -1,7 +1,7 @@
 // Stand-in for Unity's UnityEditor.PrefabUtility and the prefab stage (Unity is not on these machines): scene objects are
 // plain (not a prefab, no instance). A prefab asset is a GameObject hierarchy registered in the AssetDatabase, made by
-// SaveAsPrefabAsset or marked by the stand-in-only RegisterPrefab; it stays out of the game (kept inactive, its own
-// active state remembered). InstantiatePrefab makes a connected instance, whose objects map to their source objects.
+// SaveAsPrefabAsset or marked by the stand-in-only RegisterPrefab; it stays out of the game (in no scene, never active in
+// the hierarchy, its activeSelf the state it was saved with). InstantiatePrefab makes a connected instance, whose objects map to their source objects.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -15,29 +15,40 @@ namespace UnityEditor
 
 	public sealed class PrefabUtility
 	{
-		// Asset root -> its own active state; instance object -> source object in the asset
-		static readonly Dictionary<GameObject, bool> s_assets = new Dictionary<GameObject, bool>();
+		// Asset roots; instance object -> source object in the asset
+		static readonly HashSet<GameObject> s_assets = new HashSet<GameObject>();
 		static readonly Dictionary<Object, Object> s_sources = new Dictionary<Object, Object>();
 		static readonly HashSet<GameObject> s_instanceRoots = new HashSet<GameObject>();
 
 		internal static void Clear() { s_assets.Clear(); s_sources.Clear(); s_instanceRoots.Clear(); }
 
-		internal static bool IsAsset(GameObject go) { return go != null && s_assets.ContainsKey(go.transform.root.gameObject); }
+		internal static bool IsAsset(GameObject go) { return go != null && s_assets.Contains(go.transform.root.gameObject); }
 
 		static GameObject GameObjectOf(Object o) { return o as GameObject ?? (o as Component)?.gameObject; }
 
 		// Stand-in only: marks a GameObject hierarchy as a prefab asset at a path ("Assets/X.prefab")
 		public static void RegisterPrefab(GameObject root, string path)
 		{
-			s_assets[root] = root.activeSelf;
-			root.SetActive(false);
+			MakeAsset(root);
 			AssetDatabase.Register(root, path);
 		}
 
-		internal static GameObject CopyAsset(GameObject asset)
+		static void MakeAsset(GameObject root)
 		{
-			GameObject copy = Object.Instantiate(asset);
-			s_assets[copy] = s_assets.ContainsKey(asset) ? s_assets[asset] : asset.activeSelf;
+			s_assets.Add(root);
+			root._asset = true;
+			root.MoveToScene(default(UnityEngine.SceneManagement.Scene));
+		}
+
+		// A copy made inactive, so that nothing in it wakes, then given the source's active state as an asset
+		internal static GameObject CopyAsset(GameObject source)
+		{
+			bool active = source.activeSelf;
+			source.SetActiveSilently(false);
+			GameObject copy = Object.Instantiate(source);
+			source.SetActiveSilently(active);
+			copy.SetActiveSilently(active);
+			MakeAsset(copy);
 			return copy;
 		}
 
@@ -53,12 +64,8 @@ namespace UnityEditor
 			if (instanceRoot == null || !assetPath.EndsWith(".prefab")) return null;
 			GameObject existing = AssetDatabase.LoadAssetAtPath<GameObject>(assetPath);
 			if (existing != null) { AssetDatabase.DeleteAsset(assetPath); s_assets.Remove(existing); }
-			bool active = instanceRoot.activeSelf;
-			instanceRoot.SetActive(false);
-			GameObject asset = Object.Instantiate(instanceRoot);
-			instanceRoot.SetActive(active);
+			GameObject asset = CopyAsset(instanceRoot);
 			asset.name = System.IO.Path.GetFileNameWithoutExtension(assetPath);
-			s_assets[asset] = active;
 			AssetDatabase.CreateAsset(asset, assetPath);
 			success = true;
 			return asset;
@@ -69,13 +76,12 @@ namespace UnityEditor
 		public static Object InstantiatePrefab(Object assetComponentOrGameObject, Transform parent)
 		{
 			GameObject asset = GameObjectOf(assetComponentOrGameObject);
-			if (asset == null || !s_assets.ContainsKey(asset.transform.root.gameObject)) return null;
+			if (!IsAsset(asset)) return null;
 			asset = asset.transform.root.gameObject;
 			GameObject instance = Object.Instantiate(asset, parent);
 			instance.name = asset.name;
 			Map(asset, instance);
 			s_instanceRoots.Add(instance);
-			instance.SetActive(s_assets[asset]);
 			if (assetComponentOrGameObject is Component) return instance.GetComponent(assetComponentOrGameObject.GetType());
 			return instance;
 		}

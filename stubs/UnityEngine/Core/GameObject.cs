@@ -13,6 +13,8 @@ namespace UnityEngine
 		internal readonly List<Component> _components = new List<Component>();
 		bool _activeSelf = true;
 		internal Scene _scene;
+		// A prefab asset's root: in no scene, so never active in the hierarchy whatever its own active state
+		internal bool _asset;
 		string _tag = "Untagged";
 
 		public GameObject() : this("New Game Object") {}
@@ -49,7 +51,7 @@ namespace UnityEngine
 		public bool activeInHierarchy {
 			get {
 				for (Transform t = transform; t != null; t = t.parent)
-					if (!t.gameObject._activeSelf) return false;
+					if (!t.gameObject._activeSelf || t.gameObject._asset) return false;
 				return true;
 			}
 		}

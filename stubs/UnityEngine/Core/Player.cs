@@ -1,5 +1,5 @@
 // Stand-in for Unity's player loop (Unity is not on these machines). It does what Unity does when a scene
-// plays: Play() sets Application.isPlaying, sends Awake/OnEnable to the loaded objects and runs the
+// plays: Play() sets Application.isPlaying, sends Awake (then OnApplicationPause(false)) and OnEnable to the loaded objects and runs the
 // [RuntimeInitializeOnLoadMethod] methods; each Frame() runs Start for new components, FixedUpdate, Update,
 // LateUpdate and the pending destroys, and advances Time; Stop() sends OnApplicationQuit, OnDisable and
 // OnDestroy and empties the scenes. Messages are sent by name through reflection, private methods too.
@@ -121,6 +121,8 @@ namespace UnityEngine
 				c._awoken = true;
 				if (c is MonoBehaviour) Send(c, "Awake", null);
 				else c.OnAwake();
+				// In Play mode Unity follows Awake with OnApplicationPause(false)
+				if (c is MonoBehaviour && Application.isPlaying) Send(c, "OnApplicationPause", false);
 			}
 			Behaviour b = c as Behaviour;
 			if (b != null && b && b.isActiveAndEnabled && !b._onEnableSent) {
