@@ -5,14 +5,6 @@ namespace PelreLia.Tests
 {
 	public class GameObjectsTests : PlayModeTest
 	{
-		static Variable Output(Function function, GameObject go, string id)
-		{
-			Variable output = Add<Variable>(go);
-			output.id = id;
-			Set(function, "_output", output);
-			return output;
-		}
-
 		// R19
 		[Fact]
 		public void InstantiateCreatesAPositionedCopyWhoseOnStartRunsOnce()

@@ -20,7 +20,7 @@ namespace PelreLia.Tests
 			return path;
 		}
 
-		static void Near(Vector3 expected, Vector3 actual)
+		static new void Near(Vector3 expected, Vector3 actual)
 		{
 			Assert.True((expected - actual).magnitude < 0.01f, "expected " + expected + ", got " + actual);
 		}

@@ -5,19 +5,6 @@ namespace PelreLia.Tests
 {
 	public class PhysicsTests : PlayModeTest
 	{
-		static void Near(Vector3 expected, Vector3 actual)
-		{
-			Assert.True(Vector3.Distance(expected, actual) < 1e-3f, "expected " + expected + " got " + actual);
-		}
-
-		static Variable Output(Function function, GameObject go, string id)
-		{
-			Variable output = Add<Variable>(go);
-			output.id = id;
-			Set(function, "_output", output);
-			return output;
-		}
-
 		// R37
 		[Fact]
 		public void AddForceChangesTheVelocityThatGetVelocityReads()

@@ -5,11 +5,6 @@ namespace PelreLia.Tests
 {
 	public class TransformsTests : PlayModeTest
 	{
-		static void Near(Vector3 expected, Vector3 actual)
-		{
-			Assert.True(Vector3.Distance(expected, actual) < 1e-3f, "expected " + expected + " got " + actual);
-		}
-
 		static GameObject Child(string name, GameObject parent)
 		{
 			var go = new GameObject(name);

@@ -91,7 +91,8 @@ namespace PelreLia
 		// An audio clip with the channels, frequency and length a WAV file's "fmt " and "data" chunks give; null for other bytes
 		private static AudioClip ReadWav(string name, byte[] bytes)
 		{
-			if (bytes == null || bytes.Length < 12 || Encoding.ASCII.GetString(bytes, 0, 4) != "RIFF" || Encoding.ASCII.GetString(bytes, 8, 4) != "WAVE") return null;
+			if (bytes == null || bytes.Length < 12) return null;
+			if (Encoding.ASCII.GetString(bytes, 0, 4) != "RIFF" || Encoding.ASCII.GetString(bytes, 8, 4) != "WAVE") return null;
 			int channels = 0, frequency = 0, bits = 0;
 			for (int i = 12; i + 8 <= bytes.Length; )
 			{
@@ -104,9 +105,10 @@ namespace PelreLia
 					frequency = BitConverter.ToInt32(bytes, i + 12);
 					bits = BitConverter.ToInt16(bytes, i + 22);
 				}
-				else if (id == "data" && channels > 0 && bits > 0)
+				else if (id == "data" && channels * bits >= 8)
 				{
-					return AudioClip.Create(name, Math.Min(size, bytes.Length - i - 8) / (channels * bits / 8), channels, frequency, false);
+					int samples = Math.Min(size, bytes.Length - i - 8) / (channels * bits / 8);
+					return AudioClip.Create(name, samples, channels, frequency, false);
 				}
 				i += 8 + size + (size & 1);
 			}

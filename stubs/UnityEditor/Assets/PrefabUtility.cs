@@ -1,7 +1,8 @@
 // Stand-in for Unity's UnityEditor.PrefabUtility and the prefab stage (Unity is not on these machines): scene objects are
 // plain (not a prefab, no instance). A prefab asset is a GameObject hierarchy registered in the AssetDatabase, made by
 // SaveAsPrefabAsset or marked by the stand-in-only RegisterPrefab; it stays out of the game (in no scene, never active in
-// the hierarchy, its activeSelf the state it was saved with). InstantiatePrefab makes a connected instance, whose objects map to their source objects.
+// the hierarchy, its activeSelf the state it was saved with). InstantiatePrefab makes a connected instance, whose
+// objects map to their source objects.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -1,8 +1,8 @@
 // Stand-in for Unity's player loop (Unity is not on these machines). It does what Unity does when a scene
-// plays: Play() sets Application.isPlaying, sends Awake (then OnApplicationPause(false)) and OnEnable to the loaded objects and runs the
-// [RuntimeInitializeOnLoadMethod] methods; each Frame() runs Start for new components, FixedUpdate, Update,
-// LateUpdate and the pending destroys, and advances Time; Stop() sends OnApplicationQuit, OnDisable and
-// OnDestroy and empties the scenes. Messages are sent by name through reflection, private methods too.
+// plays: Play() sets Application.isPlaying, sends Awake (then OnApplicationPause(false)) and OnEnable to the
+// loaded objects and runs the [RuntimeInitializeOnLoadMethod] methods; each Frame() runs Start for new components,
+// FixedUpdate, Update, LateUpdate and the pending destroys, and advances Time; Stop() sends OnApplicationQuit,
+// OnDisable and OnDestroy and empties the scenes. Messages are sent by name through reflection, private methods too.
 using System;
 using System.Collections.Generic;
 using System.Linq;
