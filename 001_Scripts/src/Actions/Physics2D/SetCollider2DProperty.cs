@@ -191,6 +191,25 @@ namespace PelreLia
 
                 return;
             }
+
+            switch(_baseProperty)
+            {
+                case BaseProperty.Enabled:
+                    target.enabled = _valueVar.GetValue(_boolValue);
+                    break;
+                case BaseProperty.IsTrigger:
+                    target.isTrigger = _valueVar.GetValue(_boolValue);
+                    break;
+                case BaseProperty.Offset:
+                    target.offset = _valueVar.GetValue(_vector2Value);
+                    break;
+                case BaseProperty.SharedMaterial:
+                    target.sharedMaterial = _valueVar.GetValue(_materialValue) as PhysicsMaterial2D;
+                    break;
+                case BaseProperty.UsedByEffector:
+                    target.usedByEffector = _valueVar.GetValue(_boolValue);
+                    break;
+            }
         }
         #endregion
     }
