@@ -272,8 +272,28 @@ namespace PelreLia {
 				}
 			}
 		}
-		public override string tagValue { get { return stringValue; } }
-		public override int layerValue { get { return intValue; } }
+		public override string tagValue {
+			get {
+				if (base.dataType == DataType.Tag) {
+					int index = (this.stringValues.Count == 0) ? -1 : GetLanguageIndex ();
+					return (index < 0) ? "Untagged" : this.stringValues [index];
+				} else {
+
+					return stringValue;
+				}
+			}
+		}
+		public override int layerValue {
+			get {
+				if (base.dataType == DataType.Layer) {
+					int index = (this.intValues.Count == 0) ? -1 : GetLanguageIndex ();
+					return (index < 0) ? 0 : this.intValues [index];
+				} else {
+
+					return intValue;
+				}
+			}
+		}
 		public override AnimationCurve animationCurveValue {
 			get {
 				if (base.dataType == DataType.AnimationCurve) {
