@@ -77,7 +77,7 @@ namespace PelreLia
 
             Transform trans = cc.gameObject.GetComponent<Transform>();
             Vector2 wp = (Vector2)trans.TransformPoint(cc.offset.x, cc.offset.y, 0.0f);
-            float scale = Mathf.Max(Mathf.Max(Mathf.Abs(trans.lossyScale.x), Mathf.Abs(trans.lossyScale.y)), 1);
+            float scale = Mathf.Max(Mathf.Abs(trans.lossyScale.x), Mathf.Abs(trans.lossyScale.y));
             Vector2 p = (Random.insideUnitCircle * cc.radius) * scale;
             return (Vector3)(wp + p);
         }
