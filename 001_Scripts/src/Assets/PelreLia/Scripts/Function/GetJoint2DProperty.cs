@@ -703,7 +703,7 @@ namespace PelreLia
                         _output.SetValue(wheel.anchor);
                         break;
                     case WheelJointProperty.AutoConfigureConnectedAnchor:
-                        _output.SetValue(wheel.autoConfigureConnectedAnchor);
+                        _output.SetToggleValue(wheel.autoConfigureConnectedAnchor);
                         break;
                     case WheelJointProperty.ConnectedAnchor:
                         _output.SetValue(wheel.connectedAnchor);
