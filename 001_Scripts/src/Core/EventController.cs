@@ -58,6 +58,8 @@ namespace PelreLia
 
 		public static List<GameObject> GetGameObjectsInScene()
 		{
+			// rebuilt on every call so the list follows scene loads and object changes
+			_gameObjects = null;
 			if(_gameObjects == null)
 			{
 				_gameObjects = new List<GameObject>();
