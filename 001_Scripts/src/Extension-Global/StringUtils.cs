@@ -80,11 +80,11 @@ namespace PelreLia
 
         public static string ReplaceAcutes(this string s)
         {
-            s = s.Replace("á", "ú");
-            s = s.Replace("é", "ú");
-            s = s.Replace("í", "ú");
-            s = s.Replace("ó", "ú");
-            s = s.Replace("ú", "ú");
+            s = s.Replace("á", "a");
+            s = s.Replace("é", "e");
+            s = s.Replace("í", "i");
+            s = s.Replace("ó", "o");
+            s = s.Replace("ú", "u");
             return s;
         }
 
