@@ -46,7 +46,7 @@ namespace PelreLia
 			}
 			else
 			{
-				Vector3 point = mainCamera.ScreenToWorldPoint(screenPoint);
+				Vector3 point = mainCamera.ScreenToWorldPoint(new Vector3(screenPoint.x, screenPoint.y, mainCamera.nearClipPlane));
 				_output.SetValue(point);
 			}
 		}
