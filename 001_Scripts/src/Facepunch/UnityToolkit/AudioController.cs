@@ -247,7 +247,14 @@ namespace PelreLia {
             source.mute = fxMute;
             source.loop = loop;
 
-            source.PlayOneShot (audioClip, ClampVolume(volume));
+            if (loop) {
+                source.clip = audioClip;
+                source.volume = ClampVolume(volume);
+                source.Play();
+            } else {
+                source.volume = 1;
+                source.PlayOneShot (audioClip, ClampVolume(volume));
+            }
         }
 
         /// <summary>
@@ -292,6 +299,7 @@ namespace PelreLia {
             } else {
                 _mainMusic = null;
                 StopMusicSources();
+                _fadingEnabled = false;
                 source.volume = ClampVolume(volume);
             }
 
