@@ -94,7 +94,8 @@ namespace PelreLia {
                                   _mouseDragEnabled || 
                                   _mouseEnterEnabled || 
                                   _mouseExitEnabled || 
-                                  _mouseOverEnabled)) || _mouseUpEnabled;
+                                  _mouseOverEnabled ||
+                                  _mouseUpEnabled));
         }
 
         /// <summary>
