@@ -1643,13 +1643,12 @@ namespace PelreLia {
         }
 
         protected void DispatchEvent(GFEvent e) {
-            int count = _changeListeners != null? _changeListeners.Count : 0;
+            List<Object> listeners = _changeListeners != null? new List<Object>(_changeListeners) : null;
+            int count = listeners != null? listeners.Count : 0;
             for (int i = 0; i < count; i++) {
-                IEventListener listener = _changeListeners[i] as IEventListener;
+                IEventListener listener = listeners[i] as IEventListener;
                 if (listener == null) {
-                    _changeListeners.RemoveAt(i);
-                    --i;
-                    --count;
+                    _changeListeners.Remove(listeners[i]);
                     continue;
                 }
 
