@@ -180,7 +180,7 @@ namespace PelreLia {
 				}
 			}
 			
-			for (int i = 0; i < _parameters.Count; ++i)
+			else for (int i = 0; i < _parameters.Count; ++i)
 			{
 				switch (_paramDataTypes[i])
 				{
