@@ -16,7 +16,7 @@ namespace PelreLia {
             if (list == null) return;
 
             for (int i = 0; i < list.Count; i++) {
-                int j = Random.Range(0, list.Count);
+                int j = Random.Range(i, list.Count);
                 list.SwapValues(i, j);
             }
         }
