@@ -137,7 +137,7 @@ namespace PelreLia
 					z = float.Parse(vs[5].Trim());
 				
 				extents = new Vector3(x, y, z);
-				return new Bounds(center, extents);
+				return new Bounds(center, extents * 2f);
 			}
 			catch
 			{
