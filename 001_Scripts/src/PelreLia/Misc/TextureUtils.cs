@@ -72,7 +72,7 @@ namespace PelreLia
                 byte b = (byte)((rgbaPixels[i] & 0x0000FF00) >> 8);
                 Color color = new Color32(r, g, b, 255);
                 byte l = (byte)(255.0f * color.gamma.grayscale);
-                byte a = (byte)(oneMinus ? (255 - l + 64) : (l + 34));
+                byte a = (byte)Mathf.Min(255, oneMinus ? (255 - l + 64) : (l + 34));
                 rgbaPixels[i] = (r << 24) | (g << 16) | (b << 8) | a;
             }
         }
