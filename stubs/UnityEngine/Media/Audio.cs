@@ -47,6 +47,9 @@ namespace UnityEngine {
 		public float time { get; set; }
 		public int timeSamples { get; set; }
 		public float spatialBlend { get; set; }
+		public float panStereo { get; set; }
+		public float reverbZoneMix { get; set; } = 1f;
+		public bool spatialize { get; set; }
 		public int priority { get; set; } = 128;
 		public float minDistance { get; set; } = 1f;
 		public float maxDistance { get; set; } = 500f;

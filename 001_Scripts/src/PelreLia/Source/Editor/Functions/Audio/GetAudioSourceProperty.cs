@@ -85,6 +85,7 @@ namespace PelreLia {
                     _output.SetValue(source.mute);
                     break;
                 case Property.PanStereo:
+                    _output.SetValue(source.panStereo);
                     break;
                 case Property.Pitch:
                     _output.SetValue(source.pitch);
@@ -96,13 +97,16 @@ namespace PelreLia {
                     _output.SetValue(source.priority);
                     break;
                 case Property.ReverbZoneMix:
+                    _output.SetValue(source.reverbZoneMix);
                     break;
                 case Property.RolloffMode:
                     _output.SetValue(source.rolloffMode);
                     break;
                 case Property.SpatialBlend:
+                    _output.SetValue(source.spatialBlend);
                     break;
                 case Property.Spatialize:
+                    _output.SetValue(source.spatialize);
                     break;
                 case Property.Spread:
                     _output.SetValue(source.spread);
