@@ -61,10 +61,11 @@ namespace PelreLia {
         /// </summary>
         /// <param name="pauseStatus">Pause status.</param>
         private void OnApplicationPause(bool pauseStatus) {
-            if (enabled && _applicationPauseEnabled) {
+            if (enabled) {
                 if (!pauseStatus && !_initialized) {
-                    FireApplicationInit();
-                } else {
+                    if (_applicationInitEnabled) FireApplicationInit();
+                    _initialized = true;
+                } else if (_applicationPauseEnabled) {
                     ApplicationPauseEvent @event = new ApplicationPauseEvent(pauseStatus);
                     @event.DispatchToAll();
                 }
