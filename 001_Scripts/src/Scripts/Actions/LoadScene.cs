@@ -28,7 +28,7 @@ namespace PelreLia {
                 case Specifier.Index: {
                         int scene = _sceneVar.GetValue(_scene);
                         if (scene < 0) {
-                            scene = SceneManager.sceneCount + scene;
+                            scene = SceneManager.sceneCountInBuildSettings + scene;
                         }
                         if (_asynchronous) {
                             SceneManager.LoadSceneAsync(scene, mode);
