@@ -53,6 +53,7 @@ namespace PelreLia {
 		private Vector2 _startPosition;
 		private Transform _lookTransform;
 		private Vector2 _lookPosition;
+		private float _startAngle;
         
 		public Transform target {
 			get {
@@ -111,9 +112,10 @@ namespace PelreLia {
 				break;
 			}
 			_startPosition = _targetTransform.position;
+			_startAngle = _targetTransform.eulerAngles.z;
 			if (_mode == Mode.Velocity) {
 				float num = GetAngle(_startPosition, _lookPosition);
-				duration = (float)(num / _speedVar.GetValue(_speed));
+				duration = (float)(Mathf.Abs(Mathf.DeltaAngle(_startAngle, num)) / _speedVar.GetValue(_speed));
 			}
 		}
 
@@ -150,7 +152,7 @@ namespace PelreLia {
 			if (position != _lookPosition) {
 				float num = GetAngle(_startPosition, _lookPosition);
 				float t = MathUtils.EaseDelta(elapsedUnit, easingType, easingCurve);
-				_targetTransform.rotation = Quaternion.AngleAxis(Mathf.LerpAngle(0f, num, t), Vector3.forward);
+				_targetTransform.rotation = Quaternion.AngleAxis(Mathf.LerpAngle(_startAngle, num, t), Vector3.forward);
 			}
 		}
 
