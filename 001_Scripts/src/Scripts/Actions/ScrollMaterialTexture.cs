@@ -55,6 +55,7 @@ namespace PelreLia
 
 			// Texture
 			Texture texture = null;
+			string propertyName = null;
 			switch (_target)
 			{
 				case TargetTexture.MainTexture:
@@ -65,6 +66,7 @@ namespace PelreLia
 					if (material.HasProperty(name))
 					{
 						texture = material.GetTexture(name);
+						propertyName = name;
 					}
 					break;
 			}
@@ -80,10 +82,12 @@ namespace PelreLia
 			Vector2 shift = _offsetVar.GetValue(_offset) * _multiplierVar.GetValue(_multiplier);
 
 			// Get the new texture offset
-			Vector2 new_texture_offset = material.mainTextureOffset + new Vector2(shift.x / textureWidth, shift.y / textureHeight);
+			Vector2 current_offset = propertyName == null ? material.mainTextureOffset : material.GetTextureOffset(propertyName);
+			Vector2 new_texture_offset = current_offset + new Vector2(shift.x / textureWidth, shift.y / textureHeight);
 
-			// Apply the offset to the Material's visible texture
-			material.mainTextureOffset = new_texture_offset;
+			// Apply the offset to the Material's target texture
+			if (propertyName == null) material.mainTextureOffset = new_texture_offset;
+			else material.SetTextureOffset(propertyName, new_texture_offset);
 		}
 
 		/// <summary>
