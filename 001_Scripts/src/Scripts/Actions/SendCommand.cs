@@ -103,7 +103,7 @@ namespace PelreLia
 			if (program == null) return;
 			if (program.executing && !restart && !wait) return;
 			_runningProgram = program;
-			program.Execute();
+			if (!program.executing || restart) program.Execute();
 		}
 
 		/// <summary>
