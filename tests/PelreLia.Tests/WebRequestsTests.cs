@@ -18,7 +18,7 @@ namespace PelreLia.Tests
 		readonly byte[] _png = new Texture2D(3, 5).EncodeToPNG(), _wav = Wav(2, 8000, 4000);
 
 		// A local server: /hello answers a text, /echo the posted body, /slow answers late, /image.png and /sound.wav
-		// a 3×5 PNG and half a second of 16-bit stereo WAV at 8 kHz, anything else is not found
+		// a 3×5 PNG and half a second of 16-bit stereo WAV at 8 kHz (left 0.5, right -0.25), anything else is not found
 		public WebRequestsTests()
 		{
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -59,7 +59,8 @@ namespace PelreLia.Tests
 			writer.Write("RIFF".ToCharArray()); writer.Write(36 + size); writer.Write("WAVEfmt ".ToCharArray());
 			writer.Write(16); writer.Write((short)1); writer.Write(channels); writer.Write(frequency);
 			writer.Write(frequency * channels * 2); writer.Write((short)(channels * 2)); writer.Write((short)16);
-			writer.Write("data".ToCharArray()); writer.Write(size); writer.Write(new byte[size]);
+			writer.Write("data".ToCharArray()); writer.Write(size);
+			for (int i = 0; i < samples * channels; i++) writer.Write((short)(i % 2 == 0 ? 16384 : -8192));
 			return file.ToArray();
 		}
 
@@ -145,6 +146,9 @@ namespace PelreLia.Tests
 			AudioClip clip = (AudioClip)sound.objectValue;
 			Assert.Equal(new[] { 2, 8000 }, new[] { clip.channels, clip.frequency });
 			Assert.Equal(0.5f, clip.length);
+			float[] data = new float[4];
+			clip.GetData(data, 1);
+			Assert.Equal(new[] { 0.5f, -0.25f, 0.5f, -0.25f }, data);
 			Assert.True(notImage.objectValue == null);
 		}
 

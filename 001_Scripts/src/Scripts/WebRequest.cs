@@ -93,7 +93,7 @@ namespace PelreLia
 		{
 			if (bytes == null || bytes.Length < 12) return null;
 			if (Encoding.ASCII.GetString(bytes, 0, 4) != "RIFF" || Encoding.ASCII.GetString(bytes, 8, 4) != "WAVE") return null;
-			int channels = 0, frequency = 0, bits = 0;
+			int channels = 0, frequency = 0, bits = 0, format = 0;
 			for (int i = 12; i + 8 <= bytes.Length; )
 			{
 				string id = Encoding.ASCII.GetString(bytes, i, 4);
@@ -101,6 +101,7 @@ namespace PelreLia
 				if (size < 0) break;
 				if (id == "fmt " && i + 24 <= bytes.Length)
 				{
+					format = BitConverter.ToInt16(bytes, i + 8);
 					channels = BitConverter.ToInt16(bytes, i + 10);
 					frequency = BitConverter.ToInt32(bytes, i + 12);
 					bits = BitConverter.ToInt16(bytes, i + 22);
@@ -108,11 +109,29 @@ namespace PelreLia
 				else if (id == "data" && channels * bits >= 8)
 				{
 					int samples = Math.Min(size, bytes.Length - i - 8) / (channels * bits / 8);
-					return AudioClip.Create(name, samples, channels, frequency, false);
+					AudioClip clip = AudioClip.Create(name, samples, channels, frequency, false);
+					clip.SetData(ReadSamples(bytes, i + 8, samples * channels, bits, format == 3), 0);
+					return clip;
 				}
 				i += 8 + size + (size & 1);
 			}
 			return null;
+		}
+
+		// Little-endian PCM (or 32-bit float) samples converted to floats in [-1, 1]
+		private static float[] ReadSamples(byte[] bytes, int offset, int count, int bits, bool isFloat)
+		{
+			float[] data = new float[count];
+			int width = bits / 8;
+			for (int n = 0; n < count; n++)
+			{
+				int p = offset + n * width;
+				if (width == 1) data[n] = (bytes[p] - 128) / 128f;
+				else if (width == 2) data[n] = BitConverter.ToInt16(bytes, p) / 32768f;
+				else if (width == 3) data[n] = (bytes[p] | bytes[p + 1] << 8 | (sbyte)bytes[p + 2] << 16) / 8388608f;
+				else if (width == 4) data[n] = isFloat ? BitConverter.ToSingle(bytes, p) : BitConverter.ToInt32(bytes, p) / 2147483648f;
+			}
+			return data;
 		}
 
 		public static WebRequest CreateGetRequest(string url)

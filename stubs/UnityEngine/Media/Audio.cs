@@ -17,10 +17,22 @@ namespace UnityEngine {
 		public float length { get { return m_Frequency > 0 ? (float)m_Samples / m_Frequency : 0f; } }
 		public int channels { get { return m_Channels; } }
 		public int frequency { get { return m_Frequency; } }
+		float[] m_Data = new float[0];
+
+		public bool SetData(float[] data, int offsetSamples) { return Copy(data, 0, m_Data, offsetSamples * m_Channels); }
+		public bool GetData(float[] data, int offsetSamples) { return Copy(m_Data, offsetSamples * m_Channels, data, 0); }
+
+		static bool Copy(float[] from, int fromIndex, float[] to, int toIndex)
+		{
+			int count = System.Math.Min(from.Length - fromIndex, to.Length - toIndex);
+			if (count > 0) System.Array.Copy(from, fromIndex, to, toIndex, count);
+			return count >= 0;
+		}
 
 		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
 		{
-			return new AudioClip { name = name, m_Samples = lengthSamples, m_Channels = channels, m_Frequency = frequency };
+			return new AudioClip { name = name, m_Samples = lengthSamples, m_Channels = channels, m_Frequency = frequency,
+				m_Data = new float[lengthSamples * channels] };
 		}
 	}
 
