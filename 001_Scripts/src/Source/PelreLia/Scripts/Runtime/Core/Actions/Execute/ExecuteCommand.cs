@@ -67,7 +67,8 @@ namespace PelreLia
             if (!program.executing || restart || wait)
             {
                 _runningProgram = program;
-                program.Execute();
+                if (!program.executing || restart)
+                    program.Execute();
             }
         }
 
