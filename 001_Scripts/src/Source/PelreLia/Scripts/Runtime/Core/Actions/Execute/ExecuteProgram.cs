@@ -34,6 +34,8 @@ namespace PelreLia
 
         private Program _executedProgram;
 
+        private bool _noWait;
+
         public Program program
         {
             get { return _programVar.GetValue(_program) as Program; }
@@ -57,9 +59,11 @@ namespace PelreLia
                 return;
             }
 
+            _noWait = false;
             if (_executedProgram == this.GetProgram())
             {
                 _wait = false;
+                _noWait = true;
             }
             else
             {
@@ -67,6 +71,7 @@ namespace PelreLia
                 if (currentBlock == null || currentBlock.GetType().IsAnyOf(_noWaitTypes))
                 {
                     _wait = false;
+                    _noWait = true;
                 }
             }
 
@@ -83,7 +88,7 @@ namespace PelreLia
         {
             get
             {
-                return (wait && _executedProgram != null && Application.isPlaying)
+                return (wait && !_noWait && _executedProgram != null && Application.isPlaying)
                     ? _executedProgram.finished
                     : true;
             }
