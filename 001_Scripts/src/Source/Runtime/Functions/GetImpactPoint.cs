@@ -51,6 +51,7 @@ namespace PelreLia
                     UnityEngine.Ray unityRay3D = ray.ToUnityRay();
                     UnityEngine.RaycastHit[] hits3D = Physics.RaycastAll(unityRay3D, ray.length, _layers);
                     if (hits3D.Length == 0) break;
+                    System.Array.Sort(hits3D, (a, b) => a.distance.CompareTo(b.distance));
 
                     Vector3 point3D = hits3D[0].point;
                     if (space == Space.World)
@@ -93,6 +94,7 @@ namespace PelreLia
             UnityEngine.Ray unityRay = ray.ToUnityRay();
             UnityEngine.RaycastHit[] hits = Physics.RaycastAll(unityRay, ray.length, layers);
             if (hits.Length == 0) return noImpact;
+            System.Array.Sort(hits, (a, b) => a.distance.CompareTo(b.distance));
 
             Vector3 point = hits[0].point;
             if (space == Space.World) return point;
