@@ -93,7 +93,7 @@ namespace PelreLia
 		{
 			if (relative)
 			{
-				_endPosition = _t1.position + _toPositionVar.GetValue(_toPosition);
+				_endPosition = (space == Space.World ? _t1.position : Vector3.zero) + _toPositionVar.GetValue(_toPosition);
 			}
 			else
 			{
@@ -129,7 +129,7 @@ namespace PelreLia
 				case TargetType.Transform:
 					if (_t2 != null)
 					{
-						_t1.position = MathUtils.Ease(_startPosition, _t2.position, elapsedUnit, easingType, easingCurve);
+						_t1.position = MathUtils.Ease((space == Space.Self && _t1.parent != null) ? _t1.parent.TransformPoint(_startPosition) : _startPosition, _t2.position, elapsedUnit, easingType, easingCurve);
 					}
 					break;
 			}
