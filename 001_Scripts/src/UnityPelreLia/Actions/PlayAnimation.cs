@@ -91,6 +91,7 @@ namespace PelreLia
 				return;
 			}
 
+			animator.enabled = true;
 			if (!restart && animator.GetCurrentAnimatorStateInfo(0).IsName(state))
 			{
 				return;

@@ -72,7 +72,7 @@ namespace PelreLia
             if (animator == null)
                 return;
 
-            animator.StopPlayback();
+            animator.enabled = false;
         }
 
         protected override void OnDelegate()
