@@ -31,7 +31,7 @@ namespace PelreLia
                     int idx = VariableExt.GetValue(_sceneVar, _scene);
 
                     if (idx < 0)
-                        idx = SceneManager.sceneCount + idx;
+                        idx = SceneManager.sceneCountInBuildSettings + idx;
 
                     SceneManager.UnloadSceneAsync(idx);
                     break;
