@@ -45,6 +45,7 @@ namespace PelreLia
 			{
 				return;
 			}
+			list.Clear();
 			list.type = typeof(GameObject);
 			try
 			{
