@@ -116,7 +116,10 @@ namespace PelreLia
 						sp2.enumValueIndex = enumValueIndex >= 0 ? EnumUtils.IndexOfValue(fieldType, (Enum)field.GetValue(fromBlock)) : 0;
 					} else
 					{
-						if (!sp1.isArray)
+						if (!sp1.isArray && sp1.propertyType != SerializedPropertyType.ObjectReference)
+						{
+							so2.CopyFromSerializedProperty(sp1);
+						} else if (!sp1.isArray)
 						{
 							sp2.objectReferenceValue = field.GetValue(fromBlock) as UnityEngine.Object;
 						} else
@@ -168,6 +171,10 @@ namespace PelreLia
 										break;
 									case SerializedPropertyType.ObjectReference:
 										sp2.AddArrayElement(spElement.objectReferenceValue);
+										break;
+									case SerializedPropertyType.Generic:
+										sp2.InsertArrayElementAtIndex(i);
+										so2.CopyFromSerializedProperty(spElement);
 										break;
 								}
 							}
