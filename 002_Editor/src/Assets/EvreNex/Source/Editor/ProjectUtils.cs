@@ -98,7 +98,7 @@ namespace PelreLia
 					// Is not hidden folder.
 					if (!hidden)
 					{
-						string newPath = targetPath + assetName + folderPaths[i].Substring (sourcePath.Length);
+						string newPath = targetPath + assetName;
 						CopyAsset (folderPaths[i], newPath);
 					}
 				}
@@ -125,7 +125,7 @@ namespace PelreLia
 				}
 
 				// Create folder of target path if not exists.
-				string parent = System.IO.Path.GetDirectoryName (targetPath);
+				string parent = System.IO.Path.GetDirectoryName (targetPath).Replace ('\\', '/');
 				CreateFolder (parent);
 				
 				// Delete asset at target path if exists.
@@ -164,7 +164,7 @@ namespace PelreLia
 			if (isFolder)
 			{
 				string dirName = System.IO.Path.GetDirectoryName (assetPath + "/");
-				string[] splitedPath = dirName.Split (new char[]{'/'});
+				string[] splitedPath = dirName.Split (new char[]{'/', '\\'});
 				return splitedPath[splitedPath.Length - 1];
 			}
 
