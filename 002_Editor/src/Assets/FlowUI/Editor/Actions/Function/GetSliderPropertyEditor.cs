@@ -28,9 +28,9 @@ namespace PelreLia {
         case GetSliderProperty.Property.AllowDragging: OutputField(DataType.Boolean); break;
         case GetSliderProperty.Property.DragPosition: OutputField(DataType.Vector2); break;
         case GetSliderProperty.Property.Interactable: OutputField(DataType.Boolean); break;
-        case GetSliderProperty.Property.NumberOfSteps: OutputField(DataType.Vector2); break;
-        case GetSliderProperty.Property.SnapTolerance: OutputField(DataType.Vector2); break;
-        case GetSliderProperty.Property.StepSize: OutputField(DataType.Vector2); break;
+        case GetSliderProperty.Property.NumberOfSteps: OutputField(DataType.Float); break;
+        case GetSliderProperty.Property.SnapTolerance: OutputField(DataType.Float); break;
+        case GetSliderProperty.Property.StepSize: OutputField(DataType.Float); break;
         case GetSliderProperty.Property.Direction: OutputField(typeof(Slider.Direction)); break;
         case GetSliderProperty.Property.Handle: OutputField(typeof(RectTransform)); break;
         case GetSliderProperty.Property.FillTransform: OutputField(typeof(RectTransform)); break;
