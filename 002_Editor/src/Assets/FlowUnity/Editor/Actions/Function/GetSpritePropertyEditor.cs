@@ -25,7 +25,7 @@ namespace PelreLia {
         case GetSpriteProperty.Property.PackingMode: OutputField(typeof(SpritePackingMode)); break;
         case GetSpriteProperty.Property.PackingRotation: OutputField(typeof(SpritePackingRotation)); break;
         case GetSpriteProperty.Property.Pivot: OutputField(typeof(Vector2)); break;
-        case GetSpriteProperty.Property.PixelsPerUnit: OutputField(DataType.Boolean); break;
+        case GetSpriteProperty.Property.PixelsPerUnit: OutputField(typeof(float)); break;
         case GetSpriteProperty.Property.Rect: OutputField(typeof(Rect)); break;
         case GetSpriteProperty.Property.Texture: OutputField(typeof(Texture2D)); break;
         case GetSpriteProperty.Property.TextureRect: OutputField(typeof(Rect)); break;
