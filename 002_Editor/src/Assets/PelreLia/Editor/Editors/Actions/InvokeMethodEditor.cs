@@ -384,8 +384,8 @@ namespace PelreLia
             switch (dataType)
             {
                 case DataType.Boolean:
-                    prop.boolValue = ToggleField.Draw(Control.GetControlName(prop), label, prop.intValue != 0,
-                        prop.prefabOverride, VariableUtils.AsVariable(varProperty));
+                    prop.intValue = ToggleField.Draw(Control.GetControlName(prop), label, prop.intValue != 0,
+                        prop.prefabOverride, VariableUtils.AsVariable(varProperty)) ? 1 : 0;
 
                     varProperty.objectReferenceValue = Control.variable;
                     break;
@@ -418,8 +418,8 @@ namespace PelreLia
                     break;
 
                 case DataType.Toggle:
-                    prop.boolValue = ToggleField.Draw(Control.GetControlName(prop), label, prop.intValue != 0,
-                        prop.prefabOverride, VariableUtils.AsVariable(varProperty));
+                    prop.intValue = ToggleField.Draw(Control.GetControlName(prop), label, prop.intValue != 0,
+                        prop.prefabOverride, VariableUtils.AsVariable(varProperty)) ? 1 : 0;
 
                     varProperty.objectReferenceValue = Control.variable;
                     break;
