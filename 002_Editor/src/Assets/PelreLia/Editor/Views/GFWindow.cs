@@ -81,7 +81,7 @@ namespace PelreLia
 
 		void OnDestroy() {
 			Undo.undoRedoPerformed -= OnUndo;
-			if (Application.isPlaying) {
+			if (Application.isPlaying && !_closeWindow) {
 				GFWindow newWindow = WindowUtils.CreateWindow<GFWindow>(null, titleContent.text);
 				newWindow.behaviour = behaviour;
 				newWindow._behaviourId = _behaviourId;
