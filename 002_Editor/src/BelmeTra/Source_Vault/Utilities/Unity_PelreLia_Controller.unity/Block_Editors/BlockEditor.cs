@@ -130,7 +130,7 @@ namespace PelreLia
 		[InitializeOnLoadMethod]
 		static void RefreshTypesList()
 		{
-			if(EditorApplication.isPlayingOrWillChangePlaymode) return;
+			if(EditorApplication.isPlayingOrWillChangePlaymode && !_refreshRequested) return;
 
 			var types = new List<Type>();
 
@@ -184,6 +184,7 @@ namespace PelreLia
 
 		static Type[] _blockTypes;
 		static string[] _blockTypeNames;
+		static bool _refreshRequested;
 
 		static Vector3 _offset1 = new Vector2(-2, 4);
 		static Vector3 _offset2 = new Vector2(-4, 6);
@@ -964,7 +965,11 @@ namespace PelreLia
 
 		public static void ShowAddBlockWindow(UnityEngine.Object target)
 		{
-			if(_blockTypeNames == null) RefreshTypesList();
+			if(_blockTypeNames == null)
+			{
+				_refreshRequested = true;
+				RefreshTypesList();
+			}
 
 			TypeSelector.adding = true;
 			TypeSelector.Show("Add Block", _blockTypeNames, _blockTypes, _PREFS_KEY);
