@@ -868,6 +868,7 @@ namespace PelreLia {
 			EditorGUI.BeginChangeCheck();
 			GUI.SetNextControlName( controlName );
 			var newIndex = EditorGUI.Popup( labelRect, "", index, options, _popupBackStyle );
+			EditorGUI.EndChangeCheck();
 
 			_lastPopupRect = labelRect;
 
