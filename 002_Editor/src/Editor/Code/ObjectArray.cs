@@ -161,7 +161,7 @@ namespace PelreLia
 
                     // Shader lookup.
                     Shader shader = objects[i] as Shader;
-                    if (shader != null && !shader.name.StartsWith("Hidden/"))
+                    if (isFontAsType || (shader != null && !shader.name.StartsWith("Hidden/")))
                         listFoundObjects.Add(objects[i]);
                 }
 
