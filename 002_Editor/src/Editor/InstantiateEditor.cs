@@ -115,9 +115,11 @@ namespace PelreLia
                         position = instantiate.position;
                     }
 
-                    if (instantiate.space == UnityEngine.Space.World)
+                    if (instantiate.positioning == PelreLia.Instantiate.Positioning.PrefabPosition
+                        || instantiate.space == UnityEngine.Space.World)
                     {
-                        if (instantiate.relative)
+                        if (instantiate.relative
+                            && instantiate.positioning != PelreLia.Instantiate.Positioning.PrefabPosition)
                         {
                             instance.transform.position += position;
                         }
