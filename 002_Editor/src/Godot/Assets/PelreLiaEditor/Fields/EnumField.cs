@@ -156,8 +156,7 @@ namespace PelreLia
 				value = EditorGUI.EnumPopup(fieldRect, value, style2);
 			else
 			{
-				System.Type enumType = value.GetType();
-				value = (System.Enum) System.Enum.ToObject(enumType, EditorGUI.MaskField(fieldRect, System.Convert.ToInt32(value), System.Enum.GetNames(enumType), style2));
+				value = DrawEnumMask(fieldRect, value, style2);
 			}
 
 			return value;
@@ -224,12 +223,7 @@ namespace PelreLia
 				if (!bitmask)
 					value = EditorGUI.EnumPopup(fieldRect, value, style2);
 				else
-					value = (System.Enum) System.Enum.ToObject(
-						value.GetType(),
-						EditorGUI.MaskField(
-							fieldRect, System.Convert.ToInt32(value), System.Enum.GetNames(value.GetType()), style2
-						)
-					);
+					value = DrawEnumMask(fieldRect, value, style2);
 
 				if (restoreControlName == controlName && !ObjectSelector.IsShowing())
 				{
@@ -239,6 +233,34 @@ namespace PelreLia
 			}
 
 			return value;
+		}
+
+		private static System.Enum DrawEnumMask(Rect fieldRect, System.Enum value, GUIStyle style)
+		{
+			System.Type enumType = value.GetType();
+			string[] names = System.Enum.GetNames(enumType);
+			System.Array values = System.Enum.GetValues(enumType);
+			int current = System.Convert.ToInt32(value);
+			int mask = 0;
+			for (int i = 0; i < values.Length; i++)
+			{
+				int v = System.Convert.ToInt32(values.GetValue(i));
+				if (v != 0 && (current & v) == v)
+					mask |= 1 << i;
+			}
+			int newMask = EditorGUI.MaskField(fieldRect, mask, names, style);
+			if (newMask == mask)
+				return value;
+			int result = current;
+			for (int i = 0; i < values.Length; i++)
+			{
+				int bit = 1 << i;
+				if ((newMask & bit) == (mask & bit))
+					continue;
+				int v = System.Convert.ToInt32(values.GetValue(i));
+				result = (newMask & bit) != 0 ? result | v : result & ~v;
+			}
+			return (System.Enum) System.Enum.ToObject(enumType, result);
 		}
 	}
 }
