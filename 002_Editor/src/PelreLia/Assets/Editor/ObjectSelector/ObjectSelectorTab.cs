@@ -32,6 +32,17 @@ namespace PelreLia
 				}
 			}
 
+			if (names != null)
+			{
+				string[] keptNames = new string[result._objects.Length];
+				int kept = 0;
+				for (int i = 0; i < result._objects.Length && i < names.Length; i++)
+				{
+					if (result._objects[i] != null) keptNames[kept++] = names[i];
+				}
+				names = keptNames;
+			}
+
 			result._objects = RemoveNulls(result._objects);
 			
 			result._names = new string[result._objects.Length];
