@@ -113,6 +113,7 @@ namespace PelreLia
 
             const BindingFlags bindingStaticFlags = 
                 BindingFlags.Static |
+                BindingFlags.Instance |
                 BindingFlags.NonPublic | 
                 BindingFlags.Public;
 
