@@ -16,7 +16,7 @@ namespace PelreLia
 
 		protected override void OnActionGUI()
 		{
-			PropertyField("Source", _source, _sourceVar, typeof(Slider));
+			PropertyField("Source", _source, _sourceVar, typeof(Dropdown));
 
 			PropertyField("Property", _property, _properties);
 			switch ((GetDropdownProperty.Property)_property.enumValueIndex)
