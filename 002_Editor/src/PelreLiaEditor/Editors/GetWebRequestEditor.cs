@@ -20,7 +20,7 @@ namespace PelreLia {
                     OutputField(DataType.String);
                 break;
                 case GetWebRequestProperty.Property.DownloadProgress:
-                    OutputField(DataType.Integer);
+                    OutputField(DataType.Float);
                 break;
                 case GetWebRequestProperty.Property.ResponseLength:
                     OutputField(DataType.Integer);
