@@ -101,6 +101,11 @@ namespace UnityEditor
 			set { Set(To(DeclaredType, value)); }
 		}
 
+		public long longValue {
+			get { object v = Value; return v is IConvertible && !(v is string) ? Convert.ToInt64(v) : 0L; }
+			set { Set(To(DeclaredType, value)); }
+		}
+
 		public float floatValue {
 			get { object v = Value; return v is IConvertible && !(v is string) ? Convert.ToSingle(v) : 0f; }
 			set { Set(To(DeclaredType, value)); }

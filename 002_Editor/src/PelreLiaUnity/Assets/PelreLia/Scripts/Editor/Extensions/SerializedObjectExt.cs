@@ -44,9 +44,9 @@ namespace PelreLia
 				
 				switch(property.propertyType)
 				{
-					case SerializedPropertyType.Integer:	property.intValue = (int)field.GetValue(block); break;
+					case SerializedPropertyType.Integer:	property.longValue = System.Convert.ToInt64(field.GetValue(block)); break;
 					case SerializedPropertyType.Boolean:	property.boolValue = (bool)field.GetValue(block); break;
-					case SerializedPropertyType.Float:		property.floatValue = (float)field.GetValue(block); break;
+					case SerializedPropertyType.Float:		property.doubleValue = System.Convert.ToDouble(field.GetValue(block)); break;
 					case SerializedPropertyType.String:		property.stringValue = (string)field.GetValue(block); break;
 					case SerializedPropertyType.Color:		property.colorValue = (UnityEngine.Color)field.GetValue(block); break;
 					case SerializedPropertyType.ObjectReference:	property.objectReferenceValue = (UnityEngine.Object)field.GetValue(block); break;
