@@ -27,7 +27,7 @@ namespace PelreLia
 					break;
 
 				case SerializedPropertyType.Boolean:
-					return;
+					break;
 			}
 			
 			property.DeleteArrayElementAtIndex(index);
@@ -147,7 +147,7 @@ namespace PelreLia
 		public static void SetArrayElementAtIndex(this SerializedProperty property, int index, Enum value)
 		{
 			SerializedProperty serializedObject = property.GetArrayElementAtIndex(index);
-			serializedObject.enumValueIndex = System.Convert.ToInt32(value);
+			serializedObject.intValue = System.Convert.ToInt32(value);
 		}
 
 		/// <summary>
