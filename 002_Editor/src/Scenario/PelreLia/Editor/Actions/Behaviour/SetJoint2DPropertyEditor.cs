@@ -170,9 +170,10 @@ namespace PelreLia {
 				, "Break Torque"
 				, "Connected Body"
 				, "Damping Ratio"
-				, "Distance"
 				, "Enable Collision"
-				, "Frequency"};
+				, "Frequency"
+				, "Max. Force"
+				, "Target"};
 		static int[] _targetValues = new int[] {4
 				, 5
 				, 0
@@ -395,6 +396,7 @@ namespace PelreLia {
 						PropertyField ("Value", _boolValue, _valueVar, ToggleType.Toggle);
 						break;
 					case SetJoint2DProperty.RelativeJointProperty.AngularOffset:
+					case SetJoint2DProperty.RelativeJointProperty.CorrectionScale:
 					case SetJoint2DProperty.RelativeJointProperty.BreakForce:
 					case SetJoint2DProperty.RelativeJointProperty.BreakTorque:
 					case SetJoint2DProperty.RelativeJointProperty.MaxForce:
@@ -412,6 +414,7 @@ namespace PelreLia {
 					case SetJoint2DProperty.SliderJointProperty.ConnectedAnchor:
 						PropertyField ("Value", _vector2Value, _valueVar);
 						break;
+					case SetJoint2DProperty.SliderJointProperty.AutoConfigureAngle:
 					case SetJoint2DProperty.SliderJointProperty.AutoConfigureConnectedAnchor:
 					case SetJoint2DProperty.SliderJointProperty.EnableCollision:
 					case SetJoint2DProperty.SliderJointProperty.UseLimits:
@@ -469,6 +472,7 @@ namespace PelreLia {
 					case SetJoint2DProperty.TargetJointProperty.BreakTorque:
 					case SetJoint2DProperty.TargetJointProperty.DampingRatio:
 					case SetJoint2DProperty.TargetJointProperty.Frequency:
+					case SetJoint2DProperty.TargetJointProperty.MaxForce:
 						PropertyField ("Value", _floatValue, _valueVar);
 						break;
 					case SetJoint2DProperty.TargetJointProperty.ConnectedBody:
