@@ -124,9 +124,9 @@ namespace PelreLia
 					{
 						position = instance.position;
 					}
-					if (instance.space == UnityEngine.Space.World)
+					if (instance.clonePositioning == Clone.Positioning.GameObjectPosition || instance.space == UnityEngine.Space.World)
 					{
-						if (instance.relative)
+						if (instance.relative && instance.clonePositioning != Clone.Positioning.GameObjectPosition)
 						{
 							clonedObject.transform.position += position;
 						}
