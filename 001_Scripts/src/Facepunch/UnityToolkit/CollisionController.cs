@@ -55,7 +55,7 @@ namespace PelreLia {
         /// Si no hay ningún evento activado en este controlador, éste se desactivará.
         /// </summary>
         void Awake() {
-            enabled = (enabled && (_collisionEnterEnabled || _collisionExitEnabled)) || _collisionStayEnabled;
+            enabled = enabled && (_collisionEnterEnabled || _collisionExitEnabled || _collisionStayEnabled);
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace PelreLia {
         }
 
         private void Awake() {
-            enabled = enabled && _activateEnabled || _deactivateEnabled;
+            enabled = enabled && (_activateEnabled || _deactivateEnabled);
         }
 
         public override void AddListener(IEventListener listener, Type eventType) {

@@ -43,7 +43,7 @@ namespace PelreLia {
         }
 
         private void Awake() {
-            enabled = ((enabled && _applicationInitEnabled || _applicationFocusEnabled || _applicationPauseEnabled) || _applicationQuitEnabled);
+            enabled = enabled && (_applicationInitEnabled || _applicationFocusEnabled || _applicationPauseEnabled || _applicationQuitEnabled);
         }
 
         /// <summary>
