@@ -60,7 +60,7 @@ namespace PelreLia
 
 				case ForceType.Force:
 				{
-					Force force = _directionVar.GetValue(_directionForce) as Force;
+					Force force = _directionVar.GetComponent<Force>(_directionForce);
 					if(force == null)
 					{
 						return;

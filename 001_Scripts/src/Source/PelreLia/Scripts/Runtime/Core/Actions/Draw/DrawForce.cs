@@ -32,7 +32,7 @@ namespace PelreLia
 
         protected override void OnExecute()
         {
-            Force force = _forceVar.GetValue(_force) as Force;
+            Force force = _forceVar.GetComponent<Force>(_force);
             if (force == null)
                 return;
 
