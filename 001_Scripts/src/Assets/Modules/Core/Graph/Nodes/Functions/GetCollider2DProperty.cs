@@ -82,6 +82,16 @@ namespace PelreLia {
         }
         return;
       }
+      switch (_baseProperty) {
+        case BaseProperty.AttachedRigidbody: _output.SetValue(source.attachedRigidbody); break;
+        case BaseProperty.Bounds: _output.SetValue(source.bounds); break;
+        case BaseProperty.Enabled: _output.SetToggleValue(source.enabled); break;
+        case BaseProperty.IsTrigger: _output.SetToggleValue(source.isTrigger); break;
+        case BaseProperty.Offset: _output.SetValue(source.offset); break;
+        case BaseProperty.ShapeCount: _output.SetValue(source.shapeCount); break;
+        case BaseProperty.SharedMaterial: _output.SetValue(source.sharedMaterial); break;
+        case BaseProperty.UsedByEffector: _output.SetToggleValue(source.usedByEffector); break;
+      }
     }
 
     public enum BaseProperty {
