@@ -14,7 +14,7 @@ namespace PelreLia {
                     OutputField(DataType.String);
                 break;
                 case GetWebRequestProperty.Property.IsDone:
-                    OutputField(DataType.Float);
+                    OutputField(DataType.Boolean);
                 break;
                 case GetWebRequestProperty.Property.Method:
                     OutputField(DataType.String);

@@ -21,7 +21,7 @@ namespace PelreLia {
 
         case GetSpriteProperty.Property.Border: OutputField(typeof(Vector4)); break;
         case GetSpriteProperty.Property.Bounds: OutputField(typeof(Bounds)); break;
-        case GetSpriteProperty.Property.Center: OutputField(DataType.Rect); break;
+        case GetSpriteProperty.Property.Center: OutputField(typeof(Vector3)); break;
         case GetSpriteProperty.Property.PackingMode: OutputField(typeof(SpritePackingMode)); break;
         case GetSpriteProperty.Property.PackingRotation: OutputField(typeof(SpritePackingRotation)); break;
         case GetSpriteProperty.Property.Pivot: OutputField(typeof(Vector2)); break;

@@ -20,13 +20,13 @@ namespace PelreLia {
       switch (property) {
 
         case GetSurfaceEffector2DProperty.Property.Enabled: OutputField(DataType.Toggle); break;
-        case GetSurfaceEffector2DProperty.Property.SpeedSpeed: OutputField(DataType.Boolean); break;
+        case GetSurfaceEffector2DProperty.Property.SpeedSpeed: OutputField(DataType.Float); break;
         case GetSurfaceEffector2DProperty.Property.SpeedVariation: OutputField(DataType.Float); break;
         case GetSurfaceEffector2DProperty.Property.ForceScale: OutputField(DataType.Float); break;
         case GetSurfaceEffector2DProperty.Property.UseContactForce: OutputField(DataType.Boolean); break;
         case GetSurfaceEffector2DProperty.Property.UseFriction: OutputField(DataType.Boolean); break;
-        case GetSurfaceEffector2DProperty.Property.SpeedDirection: OutputField(DataType.Rect); break;
-        case GetSurfaceEffector2DProperty.Property.Speed: OutputField(DataType.Rect); break;
+        case GetSurfaceEffector2DProperty.Property.SpeedDirection: OutputField(DataType.Float); break;
+        case GetSurfaceEffector2DProperty.Property.Speed: OutputField(DataType.Float); break;
       }
     }
   }
