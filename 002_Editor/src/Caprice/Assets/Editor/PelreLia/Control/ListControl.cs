@@ -133,17 +133,17 @@ internal sealed class ListControl : Control {
             for (int i = 0; i < listSize; ++i) {
                 BeginItem(blockStyle);
                 SerializedProperty prop = valuesProperty.GetArrayElementAtIndex(i);
-                bool value = prop.boolValue;
+                bool value = prop.intValue != 0;
                 GUIContent label = createLabel(valuesProperty, variablesProperty, listType, i, listSize);
                 controlName = GetControlName(prop) + "#" + label.text;
                 if (variablesProperty == null) {
                     switch (fieldType) {
                         case FieldType.Bool:
-                            prop.boolValue = BoolField.Draw(controlName, label, value, prop.prefabOverride);
+                            prop.intValue = BoolField.Draw(controlName, label, value, prop.prefabOverride) ? 1 : 0;
                             break;
 
                         case FieldType.Toggle:
-                            prop.boolValue = ToggleField.Draw(controlName, label, value, prop.prefabOverride);
+                            prop.intValue = ToggleField.Draw(controlName, label, value, prop.prefabOverride) ? 1 : 0;
                             break;
                     }
                 }
@@ -152,11 +152,11 @@ internal sealed class ListControl : Control {
                     Variable variable = prop1Variable.objectReferenceValue as Variable;
                     switch (fieldType) {
                         case FieldType.Bool:
-                            prop.boolValue = BoolField.Draw(controlName, label, value, prop.prefabOverride, variable);
+                            prop.intValue = BoolField.Draw(controlName, label, value, prop.prefabOverride, variable) ? 1 : 0;
                             break;
 
                         case FieldType.Toggle:
-                            prop.boolValue = ToggleField.Draw(controlName, label, value, prop.prefabOverride, variable);
+                            prop.intValue = ToggleField.Draw(controlName, label, value, prop.prefabOverride, variable) ? 1 : 0;
                             break;
                     }
                     prop1Variable.objectReferenceValue = Control.variable;
