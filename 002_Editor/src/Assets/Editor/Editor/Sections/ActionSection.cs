@@ -40,9 +40,11 @@ sealed class ActionSection : ContainerSection {
 
 
 
+  static bool _refreshRequested;
+
   [InitializeOnLoadMethod]
   static void RefreshActionTypesList () {
-    if (EditorApplication.isPlayingOrWillChangePlaymode) return; // look out for undo!
+    if (EditorApplication.isPlayingOrWillChangePlaymode && !_refreshRequested) return; // look out for undo!
     var actionTypes = ScriptUtils.GetScriptTypesExtendingBaseType(typeof(Action));
     TypeQuery.FilterTypesImplementing(actionTypes, typeof(IObsolete));
     actionTypes.Sort(new TypesComparer());
@@ -66,7 +68,10 @@ sealed class ActionSection : ContainerSection {
 
 
   public static void ShowNewActionWindow (UnityEngine.Object target, Editor targetEditor) {
-    if (_actionTypeNames == null) RefreshActionTypesList();
+    if (_actionTypeNames == null) {
+      _refreshRequested = true;
+      RefreshActionTypesList();
+    }
     TypeSelector.Show("Add Action", _actionTypeNames, _actionTypes, _PREFS_KEY);
     TypeSelector.target  = target;
     TypeSelector.type    = typeof(Action);
