@@ -26,7 +26,6 @@ namespace PelreLia
 		};
 		private static string[] _RigidbodyConstraints2D =
 		{
-			"",
 			"Freeze Position X",
 			"Freeze Position Y",
 			"Freeze Rotation"
