@@ -50,7 +50,7 @@ namespace PelreLia
 					case SerializedPropertyType.String:		property.stringValue = (string)field.GetValue(block); break;
 					case SerializedPropertyType.Color:		property.colorValue = (UnityEngine.Color)field.GetValue(block); break;
 					case SerializedPropertyType.ObjectReference:	property.objectReferenceValue = (UnityEngine.Object)field.GetValue(block); break;
-					case SerializedPropertyType.Enum:	property.enumValueIndex = System.Convert.ToInt32(field.GetValue(block)); break;
+					case SerializedPropertyType.Enum:	property.intValue = System.Convert.ToInt32(field.GetValue(block)); break;
 					case SerializedPropertyType.Vector2:	property.vector2Value = (UnityEngine.Vector2)field.GetValue(block); break;
 					case SerializedPropertyType.Vector3:	property.vector3Value = (UnityEngine.Vector3)field.GetValue(block); break;
 					case SerializedPropertyType.Vector4:	property.vector4Value = (UnityEngine.Vector4)field.GetValue(block); break;

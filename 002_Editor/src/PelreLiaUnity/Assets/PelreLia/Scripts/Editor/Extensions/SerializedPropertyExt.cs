@@ -273,7 +273,7 @@ namespace PelreLia
 		/// </summary>
 		public static System.Enum GetEnumAtIndex(this SerializedProperty property, int index, Type enumType)
 		{
-			return (System.Enum)System.Enum.ToObject(enumType, property.GetArrayElementAtIndex(index).enumValueIndex);
+			return (System.Enum)System.Enum.ToObject(enumType, property.GetArrayElementAtIndex(index).intValue);
 		}
 
 		/// <summary>
@@ -399,7 +399,7 @@ namespace PelreLia
 		/// </summary>
 		public static void AddArrayElement(this SerializedProperty property, Enum value)
 		{
-			property.AddArrayElement().enumValueIndex = Convert.ToInt32(value);
+			property.AddArrayElement().intValue = Convert.ToInt32(value);
 		}
 
 		/// <summary>
@@ -527,7 +527,7 @@ namespace PelreLia
 		/// </summary>
 		public static void InsertArrayElementAtIndex(this SerializedProperty property, int index, Enum value)
 		{
-			InsertArrayElementAtIndex(property, index).enumValueIndex = Convert.ToInt32(value);
+			InsertArrayElementAtIndex(property, index).intValue = Convert.ToInt32(value);
 		}
 
 		/// <summary>
