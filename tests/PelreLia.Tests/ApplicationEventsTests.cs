@@ -128,5 +128,24 @@ namespace PelreLia.Tests
 			Assert.Null(GameObject.Find("HudRoot"));
 			Assert.Equal(1, SceneManager.sceneCount);
 		}
+
+		// -1 is the last scene in the build settings, however many scenes are loaded
+		[Fact]
+		public void NegativeSceneIndicesCountBackFromTheBuildSettings()
+		{
+			SceneManager.AddSceneToBuild("Intro", null);
+			SceneManager.AddSceneToBuild("Menu", null);
+			SceneManager.AddSceneToBuild("Credits", () => new GameObject("CreditsRoot"));
+			OnStart start = Add<OnStart>(new GameObject("Loader"));
+			Set(Set(start.AddAction<LoadScene>(), "_scene", -1), "_additive", true);
+			Set(start.AddAction<Wait>(), "_duration", 0.05f);
+			Set(start.AddAction<UnloadScene>(), "_scene", -1);
+			Player.Play();
+			Player.Frame();
+
+			Assert.NotNull(GameObject.Find("CreditsRoot"));
+			Player.Frames(5);
+			Assert.Null(GameObject.Find("CreditsRoot"));
+		}
 	}
 }

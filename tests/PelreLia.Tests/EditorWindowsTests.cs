@@ -42,6 +42,24 @@ namespace PelreLia.Tests
 			Assert.False(window.isOpen);
 		}
 
+		// In Play mode the window reopens itself when Unity destroys it, but not once its object is gone
+		[Fact]
+		public void InPlayModeTheWindowOfADestroyedObjectCloses()
+		{
+			GameObject go = new GameObject("Tools");
+			AddMacro(go, "open", MacroKey.Key1).AddAction<ShowInWindow>();
+			EditorApplication.ExecuteMenuItem("Tools/PelreLia/Macro/Key #1");
+			EditorHost.Frame();
+			GFWindow window = EditorWindow.openWindows.OfType<GFWindow>().Single();
+			EditorHost.EnterPlayMode();
+			Object.Destroy(go);
+			EditorHost.Frame();
+			EditorHost.DrawWindow(window);
+			EditorHost.Frame();
+			Assert.False(window.isOpen);
+			Assert.Empty(EditorWindow.openWindows.OfType<GFWindow>());
+		}
+
 		[Fact]
 		public void HierarchyMarksTheRowsOfPelreLiaObjects()
 		{

@@ -136,6 +136,8 @@ namespace PelreLia.Tests
 			Set(byName, "_queryType", FindGameObjects.QueryType.WithName);
 			Set(byName, "_name", "Enemy");
 			Set(AddListAction<FindGameObjects>(program, tags), "_tag", "Player");
+			// Searching again replaces the results
+			Set(AddListAction<FindGameObjects>(program, tags), "_tag", "Player");
 			AddHierarchyToList add = AddListAction<AddHierarchyToList>(program, hierarchy);
 			Set(add, "_hierarchyRoot", root);
 			Set(add, "_onlyActive", true);

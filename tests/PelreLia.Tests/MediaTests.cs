@@ -97,14 +97,17 @@ namespace PelreLia.Tests
 			AudioSource source = go.AddComponent<AudioSource>();
 			source.clip = AudioClip.Create("news", 441000, 1, 44100, false);
 			source.playOnAwake = false;
+			source.spatialBlend = 0.75f;
 			AudioEchoFilter echo = go.AddComponent<AudioEchoFilter>();
 			Variable pitch = AddVariable(go, "pitch", 1.5f);
 			Variable playing = AddVariable(go, "playing", false);
 			Variable delay = AddVariable(go, "delay", 0f);
+			Variable blend = AddVariable(go, "blend", 0f);
 			OnStart start = Add<OnStart>(go);
 			Set(Set(start.AddAction<SetAudioSourceProperty>(), "_property", SetAudioSourceProperty.Property.Pitch), "_valueVar", pitch);
 			Set(Set(start.AddAction<PlaySoundAtSource>(), "_audioSource", source), "_volume", 0.25f);
 			Set(Set(start.AddAction<GetAudioSourceProperty>(), "_property", GetAudioSourceProperty.Property.IsPlaying), "_output", playing);
+			Set(Set(start.AddAction<GetAudioSourceProperty>(), "_property", GetAudioSourceProperty.Property.SpatialBlend), "_output", blend);
 			Set(Set(start.AddAction<SetAudioEchoFilterProperty>(), "_property", SetAudioEchoFilterProperty.Property.Delay), "_delayValue", 250f);
 			Set(Set(start.AddAction<GetAudioEchoFilterProperty>(), "_property", GetAudioEchoFilterProperty.Property.Delay), "_output", delay);
 
@@ -114,6 +117,7 @@ namespace PelreLia.Tests
 			Assert.Equal(1.5f, source.pitch);
 			Assert.Equal(0.25f, source.volume);
 			Assert.True(playing.GetValue(false));
+			Assert.Equal(0.75f, blend.GetValue(0f));
 			Assert.Equal(250f, echo.delay);
 			Assert.Equal(250f, delay.GetValue(0f));
 		}
@@ -143,6 +147,9 @@ namespace PelreLia.Tests
 			If ifRunning = start.AddAction<If>();
 			Set(Set(ifRunning.AddCondition<AnimatorStateCondition>(), "_animator", animator), "_state", "Run");
 			ifRunning.AddAction<LogMessage>("", 1).message = "running at ${speed}";
+			Set(Set(start.AddAction<StopAnimation>(), "_targetType", StopAnimation.TargetType.Animator), "_animator", animator);
+			Set(start.AddAction<Wait>(), "_duration", 0.1f);
+			Set(Set(Set(start.AddAction<PlayAnimation>(), "_targetType", PlayAnimation.TargetType.Animator), "_animator", animator), "_stateName", "Idle");
 
 			Player.Play();
 			Player.Frame();
@@ -153,6 +160,10 @@ namespace PelreLia.Tests
 			Assert.False(animator.GetBool("jump"));
 			Assert.Equal(0.5f, animator.speed);
 			Assert.Equal(new[] { "running at 3" }, Lines());
+			Assert.False(animator.enabled);
+
+			Player.Frames(6);
+			Assert.True(animator.enabled);
 		}
 
 		[Fact]

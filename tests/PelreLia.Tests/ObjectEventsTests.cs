@@ -97,6 +97,24 @@ namespace PelreLia.Tests
 			Assert.Equal(new[] { 1, 2, 1 }, new[] { first.executionCount, second.executionCount, inScene.executionCount });
 		}
 
+		// A scene-wide program that comes with a new instance hears the objects made since the scene was loaded
+		[Fact]
+		public void InstancesListeningToTheSceneHearObjectsMadeDuringPlay()
+		{
+			GameObject watcher = new GameObject("Watcher"), spawner = new GameObject("Spawner");
+			Listen<OnDeactivate>(watcher, EventListeningRange.SceneHierarchy);
+			watcher.SetActive(false);
+			OnStart start = Add<OnStart>(spawner);
+			Variable door = Output(start.AddAction<CreateEmptyGameObject>(), spawner, "door");
+			Variable copy = Output(Set(start.AddAction<Instantiate>(), "_original", watcher), spawner, "watcher");
+			Player.Play();
+			Player.Frame();
+
+			((GameObject)door.objectValue).SetActive(false);
+
+			Assert.Equal(1, ((GameObject)copy.objectValue).GetComponent<OnDeactivate>().executionCount);
+		}
+
 		[Fact]
 		public void TriggerCustomEventRunsOnCustomEventWithSourceKindAndData()
 		{

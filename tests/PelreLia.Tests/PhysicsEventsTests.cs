@@ -85,6 +85,23 @@ namespace PelreLia.Tests
 			Assert.Same(ball2D.gameObject, parameters[1].GetValue((Object)null));
 		}
 
+		// A controller saved disabled stays off when its object wakes
+		[Fact]
+		public void TriggerControllerSavedDisabledDispatchesNothing()
+		{
+			BoxCollider zone = Trigger<BoxCollider>("Zone", true);
+			SphereCollider ball = Trigger<SphereCollider>("Ball", false);
+			zone.gameObject.AddComponent<TriggerController>().enabled = false;
+			OnTriggerStay stay = Add<OnTriggerStay>(zone.gameObject);
+			SourceAndOther(stay);
+			Player.Play();
+			Player.Frame();
+
+			zone.SendMessage("OnTriggerStay", ball);
+
+			Assert.Equal(0, stay.executionCount);
+		}
+
 		// The collision controllers hand the other object, the first contact and the relative velocity to the programs
 		[Fact]
 		public void CollisionControllersDispatchContactData()

@@ -35,6 +35,8 @@ namespace PelreLia.Tests
 			var program = Add<OnStart>(go);
 			var push = program.AddAction<EvreNex>();
 			Set(push, "_target", rb); Set(push, "_directionForce", tool); Set(push, "_mode", ForceMode.VelocityChange); Set(push, "_multiplier", 3f);
+			var retune = program.AddAction<SetForceProperty>();
+			Set(retune, "_forceVar", AddVariable(go, "force", go)); Set(retune, "_property", SetForceProperty.Property.Magnitude); Set(retune, "_floatValue", 4f);
 			var other = new GameObject("Other");
 			var rb2 = other.AddComponent<Rigidbody>();
 			other.transform.eulerAngles = new Vector3(0, 90, 0);
@@ -72,6 +74,7 @@ namespace PelreLia.Tests
 			Player.Play();
 			Player.Frame();
 			Near(new Vector3(6, 0, 0), rb.velocity);
+			Assert.Equal(4f, tool.magnitude);
 			Near(new Vector3(0, 0, -1), rb.angularVelocity);
 			Near(new Vector3(1, 4, 0).normalized * 3f, rb2.velocity);
 			Near(new Vector3(1, 0, 0), rb3.velocity);

@@ -167,6 +167,24 @@ namespace PelreLia.Tests
 		}
 
 		[Fact]
+		public void ExecuteProgramInAnUpdateNeverWaitsEvenWithItsWaitInAVariable()
+		{
+			var go = new GameObject("Clock");
+			Variable wait = AddVariable(go, "wait", true);
+			Variable updates = AddVariable(go, "updates", 0);
+			OnDemand slow = Add<OnDemand>(go);
+			Set(slow.AddAction<Wait>(), "_duration", 5f);
+			OnUpdate update = Add<OnUpdate>(go);
+			Set(Set(update.AddAction<ExecuteProgram>(), "_program", slow), "_waitVar", wait);
+			Increment(update, updates);
+
+			Player.Play();
+			Player.Frames(3);
+
+			Assert.Equal(3, updates.GetValue(0));
+		}
+
+		[Fact]
 		public void OnProgramFinishRunsOnceForEachFinishedProgramWithItAsParameter()
 		{
 			var go = new GameObject("Watcher");

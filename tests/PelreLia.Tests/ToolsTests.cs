@@ -126,6 +126,9 @@ namespace PelreLia.Tests
 				Set(send, "_wait", false);
 			}
 			Send(program, target, "off");
+			// Nor are they when other programs wait for them without restarting them
+			Set(Set(Add<OnStart>(go).AddAction<ExecuteCommand>(), "_command", walk), "_restart", false);
+			Set(Send(Add<OnStart>(go), target, "walk"), "_restart", false);
 			Player.Play();
 			Player.Frame();
 			Assert.Equal(new[] { "walk" }, Lines());

@@ -171,9 +171,19 @@ namespace PelreLia.Tests
 			var scaled = new GameObject("Scaled");
 			var scale = Timed<Scale>(scaled, 1f);
 			Set(scale, "_relative", true); Set(scale, "_toScale", new Vector3(1, 1, 1));
+			var nudged = Child("Nudged", parent);
+			var nudge = Timed<Move>(nudged, 1f);
+			Set(nudge, "_space", Space.Self); Set(nudge, "_relative", true); Set(nudge, "_toPosition", new Vector3(0, 2, 0));
+			var chaser = Child("Chaser", parent);
+			var goal = new GameObject("Goal");
+			goal.transform.position = new Vector3(14, 0, 0);
+			var chase = Timed<Move>(chaser, 1f);
+			Set(chase, "_space", Space.Self); Set(chase, "_positionTargetType", Move.TargetType.Transform); Set(chase, "_toTarget", goal.transform);
 			Player.Play();
 			Player.Frames(2, 0.25f);
 			Near(new Vector3(11, 0, 0), self.transform.position);
+			Near(new Vector3(10, 1, 0), nudged.transform.position);
+			Near(new Vector3(12, 0, 0), chaser.transform.position);
 			Near(new Vector3(11, 0, 0), random.transform.position);
 			Near(new Vector3(1, 0, 0), eased.transform.position);
 			Near(new Vector3(1, 2, 1), world.transform.position);
@@ -183,6 +193,7 @@ namespace PelreLia.Tests
 			Near(new Vector3(4, 0, 0), eased.transform.position);
 			Near(new Vector3(1, 3, 1), world.transform.position);
 			Near(new Vector3(2, 2, 2), scaled.transform.localScale);
+			Near(new Vector3(10, 2, 0), nudged.transform.position);
 		}
 
 		[Fact]
@@ -203,10 +214,15 @@ namespace PelreLia.Tests
 			var flat = new GameObject("Flat");
 			var look2D = Timed<LookAt2D>(flat, 1f);
 			Set(look2D, "_lookTarget", pivot.transform);
+			var tilted = new GameObject("Tilted");
+			tilted.transform.eulerAngles = new Vector3(0, 0, 330);
+			Set(Timed<LookAt2D>(tilted, 1f), "_lookTarget", pivot.transform);
 			var frozen = new GameObject("Frozen");
 			Timed<Freeze>(frozen, 1f);
 			Player.Play();
 			Player.Frames(2, 0.25f);
+			// Half way from its own 330 degrees to 270 (up towards the pivot)
+			Assert.Equal(300f, tilted.transform.eulerAngles.z, 2);
 			frozen.transform.position = new Vector3(3, 3, 3);
 			Player.Frame(0.25f);
 			Near(Vector3.zero, frozen.transform.position);

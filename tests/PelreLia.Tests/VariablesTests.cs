@@ -3,6 +3,12 @@ using Xunit;
 
 namespace PelreLia.Tests
 {
+	public sealed class OneShotListener : MonoBehaviour, IEventListener
+	{
+		public bool IsListening() { return true; }
+		public void EventReceived(GFEvent e) { ((VariableChangeEvent)e).variable.RemoveListener(this); }
+	}
+
 	public class VariablesTests : PlayModeTest
 	{
 		static T Act<T>(IActionContainer container, Variable variable, string field = "_variable") where T : Action
@@ -103,6 +109,31 @@ namespace PelreLia.Tests
 			PlayerPrefs.DeleteKey("record");
 		}
 
+		// Bounds are saved as their text, center and extents
+		[Fact]
+		public void PersistentBoundsAreReloadedWithTheirSize()
+		{
+			PlayerPrefs.DeleteKey("zone");
+			var go = new GameObject("Save");
+			Variable zone = Add<Variable>(go);
+			zone.id = "zone";
+			Set(Set(zone, "_persistent", true), "_dataType", DataType.Bounds);
+			SetBoundsProperty size = Set(Add<OnStart>(go).AddAction<SetBoundsProperty>(), "_variable", zone);
+			Set(Set(size, "_property", BoundsProperty.Size), "_vector3Value", new Vector3(4, 2, 2));
+
+			Player.Play();
+			Player.Frame();
+			Player.Stop();
+
+			go = new GameObject("Load");
+			Variable loaded = Add<Variable>(go);
+			loaded.id = "zone";
+			Set(Set(loaded, "_persistent", true), "_dataType", DataType.Bounds);
+			Player.Play();
+			Near(new Vector3(4, 2, 2), loaded.boundsValue.size);
+			PlayerPrefs.DeleteKey("zone");
+		}
+
 		[Fact]
 		public void OnVariableChangeRunsOnceForEachChange()
 		{
@@ -112,6 +143,8 @@ namespace PelreLia.Tests
 			OnStart start = Add<OnStart>(go);
 			Act<IncrementVariableValue>(start, x);
 			Act<IncrementVariableValue>(start, x);
+			// A listener that leaves as it hears the first change doesn't make the next one miss it
+			x.AddListener(go.AddComponent<OneShotListener>());
 			OnVariableChange onChange = Set(Add<OnVariableChange>(go), "_variable", x);
 			Act<IncrementVariableValue>(onChange, changes);
 
