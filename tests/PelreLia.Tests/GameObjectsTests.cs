@@ -5,7 +5,6 @@ namespace PelreLia.Tests
 {
 	public class GameObjectsTests : PlayModeTest
 	{
-		// R19
 		[Fact]
 		public void InstantiateCreatesAPositionedCopyWhoseOnStartRunsOnce()
 		{
@@ -99,7 +98,6 @@ namespace PelreLia.Tests
 			Assert.Equal(1, box.transform.childCount);
 		}
 
-		// R20
 		[Fact]
 		public void EnableDisableAndToggleComponentFlags()
 		{

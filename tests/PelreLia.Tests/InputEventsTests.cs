@@ -6,7 +6,7 @@ namespace PelreLia.Tests
 {
 	public class InputEventsTests : EventTest
 	{
-		// The editor's edit-mode executor (R54): here it only records what it is asked to run
+		// The editor's edit-mode executor: here it only records what it is asked to run
 		sealed class Executor : IProgramExecutorProxy
 		{
 			public readonly List<Program> programs = new List<Program>();

@@ -5,7 +5,6 @@ namespace PelreLia.Tests
 {
 	public class PhysicsTests : PlayModeTest
 	{
-		// R37
 		[Fact]
 		public void AddForceChangesTheVelocityThatGetVelocityReads()
 		{
@@ -83,7 +82,6 @@ namespace PelreLia.Tests
 			Assert.Equal(new[] { "moving" }, Lines());
 		}
 
-		// R38
 		[Fact]
 		public void RigidbodyPropertiesAreSetAndRead()
 		{
@@ -154,7 +152,6 @@ namespace PelreLia.Tests
 			}
 		}
 
-		// R39
 		static Ray AddRay(GameObject go, float length)
 		{
 			var ray = Add<Ray>(go);

@@ -12,7 +12,6 @@ namespace PelreLia.Tests
 			return go;
 		}
 
-		// R15
 		[Fact]
 		public void SetPositionPutsTheTargetAtTheGivenPoint()
 		{
@@ -124,7 +123,6 @@ namespace PelreLia.Tests
 			Near(new Vector3(0, 0, 6), go.transform.position);
 		}
 
-		// R16
 		static T Timed<T>(GameObject go, float duration) where T : TimeAction
 		{
 			var action = Add<OnStart>(go).AddAction<T>();
@@ -260,7 +258,6 @@ namespace PelreLia.Tests
 			Near(new Vector3(5, 0, -2), follower.transform.position);
 		}
 
-		// R17
 		[Fact]
 		public void GetDistanceWritesTheDistanceBetweenTwoObjects()
 		{
