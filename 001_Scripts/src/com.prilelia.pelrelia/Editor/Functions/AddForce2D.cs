@@ -2,43 +2,49 @@ using UnityEngine;
 
 namespace PelreLia
 {
-	[Help("es", "Añade una fuerza al componente Rigidbody especificado como objetivo.")]
-	[Help("en", "Adds a force to the specified target Rigidbody component.")]
+	[Help("en", "Adds a force to the specified target Rigidbody2D component.")]
+	[Help("es", "Añade una fuerza al componente Rigidbody2D especificado como objetivo.")]
 	[AddComponentMenu("")]
-	public sealed class EvreNex : Action
+	public sealed class AddForce2D : Action
 	{
 		public enum ForceType
 		{
 			Force,
-			Direction
+			Vector2
 		}
 
-		[SerializeField] Rigidbody _target;
+		[SerializeField] Rigidbody2D _target;
 		[SerializeField] Variable _targetVar;
 
-		[SerializeField] ForceMode _mode;
+		[SerializeField] ForceMode2D _mode;
 		[SerializeField] Variable _modeVar;
 
 		[SerializeField] ForceType _type;
 		[SerializeField] float _multiplier = 1;
-		[SerializeField] Vector3 _directionVector3;
-		[SerializeField] Force _directionForce;
+		[SerializeField] Vector2 _directionVector2;
 		[SerializeField] Variable _directionVar;
+		[SerializeField] Force _directionForce;
 
 		[SerializeField] bool _relative;
 		[SerializeField] Variable _relativeVar;
 
 		[SerializeField] Variable _multiplierVar;
 
+		public ForceMode2D mode
+		{
+			get
+			{
+				return (ForceMode2D)_modeVar.GetValue(_mode);
+			}
+		}
+
 		protected override void OnExecute()
 		{
-			Rigidbody rb = _targetVar.GetComponent<Rigidbody>(_target);
+			Rigidbody2D rb = _targetVar.GetComponent<Rigidbody2D>(_target);
 			if(rb == null)
 			{
 				return;
 			}
-
-			ForceMode mode = (ForceMode)_modeVar.GetValue(_mode);
 
 			bool relative = _relativeVar.GetValue(_relative);
 
@@ -46,9 +52,9 @@ namespace PelreLia
 
 			switch(_type)
 			{
-				case ForceType.Direction:
+				case ForceType.Vector2:
 				{
-					Execute(rb, _directionVar.GetValue(_directionVector3), multiplier, mode, relative);
+					Execute(rb, _directionVar.GetValue(_directionVector2), multiplier, mode, relative);
 					break;
 				}
 
@@ -57,15 +63,15 @@ namespace PelreLia
 					Force force = _directionVar.GetComponent<Force>(_directionForce);
 					if(force == null)
 					{
-						return; 
+						return;
 					}
 					Execute(rb, force, multiplier, mode, relative);
 					break;
 				}
 			}
 		}
-		
-		public static void Execute(Rigidbody rb, Vector3 direction, float magnitude, ForceMode mode, bool relative)
+
+		public static void Execute(Rigidbody2D rb, Vector2 direction, float magnitude, ForceMode2D mode, bool relative)
 		{
 			if(relative)
 			{
@@ -77,9 +83,9 @@ namespace PelreLia
 			}
 		}
 
-		public static void Execute(Rigidbody rb, Force force, float multiplier, ForceMode mode, bool relative)
+		public static void Execute(Rigidbody2D rb, Force force, float multiplier, ForceMode2D mode, bool relative)
 		{
-			Execute(rb, force.direction, force.magnitude * multiplier, mode, relative);
+			Execute(rb, (Vector2)force.direction, force.magnitude * multiplier, mode, relative);
 		}
 
 		protected override void OnDelegate()

@@ -3,13 +3,13 @@ using UnityEditor;
 
 namespace PelreLia
 {
-	[CustomEditor(typeof(EvreNex), true)]
-	internal sealed class EvreNexEditor : ActionEditor
+	[CustomEditor(typeof(AddForce), true)]
+	internal sealed class AddForceEditor : ActionEditor
 	{
 		#region SERIALIZED
 
 		static string[] _typeOptions = new string[] { "Force", "Direction" };
-		static int[] _typeValues = new int[] { (int) EvreNex.ForceType.Force, (int) EvreNex.ForceType.Direction };
+		static int[] _typeValues = new int[] { (int) AddForce.ForceType.Force, (int) AddForce.ForceType.Direction };
 		static string[] _modeOptions = EnumUtils.EnumToStringArray(typeof(ForceMode), false);
 
 		SerializedProperty _target;
@@ -31,14 +31,14 @@ namespace PelreLia
 		{
 			PropertyField<Rigidbody>("Target", _target, _targetVar);
 			PopupLabel(_type, _typeOptions, _typeValues);
-			switch ((EvreNex.ForceType) _type.enumValueIndex)
+			switch ((AddForce.ForceType) _type.enumValueIndex)
 			{
-				case EvreNex.ForceType.Direction:
+				case AddForce.ForceType.Direction:
 					PropertyField("", _directionVector3, _directionVar);
 					PropertyField("Magnitude", _multiplier, _multiplierVar);
 					break;
 
-				case EvreNex.ForceType.Force:
+				case AddForce.ForceType.Force:
 					PropertyField<Force>("", _directionForce, _directionVar);
 					PropertyField("Multiplier", _multiplier, _multiplierVar);
 					break;

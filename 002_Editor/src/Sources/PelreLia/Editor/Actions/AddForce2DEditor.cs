@@ -3,13 +3,13 @@ using UnityEditor;
 
 namespace PelreLia
 {
-	[CustomEditor(typeof(EvreNex2D), true)]
-	internal sealed class EvreNex2DEditor : ActionEditor
+	[CustomEditor(typeof(AddForce2D), true)]
+	internal sealed class AddForce2DEditor : ActionEditor
 	{
 		#region SERIALIZED
 
 		static string[] _typeOptions = new string[] { "Force", "Direction" };
-		static int[] _typeValues = new int[] { (int) EvreNex2D.ForceType.Force, (int) EvreNex2D.ForceType.Vector2 };
+		static int[] _typeValues = new int[] { (int) AddForce2D.ForceType.Force, (int) AddForce2D.ForceType.Vector2 };
 		static string[] _modeOptions = EnumUtils.EnumToStringArray(typeof(ForceMode), false);
 
 		SerializedProperty _target;
@@ -31,14 +31,14 @@ namespace PelreLia
 		{
 			PropertyField<Rigidbody2D>("Target", _target, _targetVar);
 			PopupLabel(_type, _typeOptions, _typeValues);
-			switch ((EvreNex2D.ForceType) _type.enumValueIndex)
+			switch ((AddForce2D.ForceType) _type.enumValueIndex)
 			{
-				case EvreNex2D.ForceType.Vector2:
+				case AddForce2D.ForceType.Vector2:
 					PropertyField("", _directionVector2, _directionVar);
 					PropertyField("Magnitude", _multiplier, _multiplierVar);
 					break;
 
-				case EvreNex2D.ForceType.Force:
+				case AddForce2D.ForceType.Force:
 					PropertyField<Force>("", _directionForce, _directionVar);
 					PropertyField("Multiplier", _multiplier, _multiplierVar);
 					break;
