@@ -6,7 +6,7 @@ using EditorGUIUtility = UnityEditor.EditorGUIUtility;
 namespace PelreLia
 {
 	[CustomEditor(typeof(GetComponentInChildren), true)]
-	internal sealed class GetComponentInChildrenEditor1 : FunctionEditor
+	internal sealed class GetComponentInChildrenEditor : FunctionEditor
 	{
 		private static Type _defaultType = typeof(Transform);
 

@@ -280,7 +280,7 @@ namespace PelreLia
 // User Interface
 
 	[CustomEditor(typeof(DisableShaderKeyword), true)]
-	sealed class DisableShaderKeywordEditor1 : ActionEditor
+	sealed class DisableShaderKeywordEditor : ActionEditor
 	{
 		static GUIContent _keywordLabel = new GUIContent("Keyword", "Example: SIMPLE_SHADING");
 		

@@ -4,7 +4,7 @@ using UnityEditor;
 namespace PelreLia
 {
     [CustomEditor(typeof(GetRaycastHitsCount), true)]
-    internal sealed class GetRaycastHitsCounEditor : FunctionEditor
+    internal sealed class GetRaycastHitsCountEditor : FunctionEditor
     {
         private SerializedProperty _ray;
         private SerializedProperty _rayVar;

@@ -38,11 +38,11 @@ namespace PelreLia
         {
             int IComparer.Compare(object x, object y)
             {
-                FieldInfo prix = x as FieldInfo;
-                string pxName = (prix != null) ? prix.Name : "";
-                FieldInfo priy = y as FieldInfo;
-                string pyName = (priy != null) ? priy.Name : "";
-                return new CaseInsensitiveComparer().Compare(pxName, pyName);
+                FieldInfo fieldX = x as FieldInfo;
+                string fxName = (fieldX != null) ? fieldX.Name : "";
+                FieldInfo fieldY = y as FieldInfo;
+                string fyName = (fieldY != null) ? fieldY.Name : "";
+                return new CaseInsensitiveComparer().Compare(fxName, fyName);
             }
         }
 

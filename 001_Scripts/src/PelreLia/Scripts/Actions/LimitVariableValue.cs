@@ -46,11 +46,11 @@ namespace PelreLia {
 				break;
 			}
 			case DataType.Vector3: {
-				Vector3 vector2 = new Vector3();
-				vector2.x = Mathf.Clamp(obj.vector3Value.x, action.vector3Value.x, action.maxVector3Value.x);
-				vector2.y = Mathf.Clamp(obj.vector3Value.y, action.vector3Value.y, action.maxVector3Value.y);
-				vector2.z = Mathf.Clamp(obj.vector3Value.z, action.vector3Value.z, action.maxVector3Value.z);
-				obj.vector3Value = vector2;
+				Vector3 vector3 = new Vector3();
+				vector3.x = Mathf.Clamp(obj.vector3Value.x, action.vector3Value.x, action.maxVector3Value.x);
+				vector3.y = Mathf.Clamp(obj.vector3Value.y, action.vector3Value.y, action.maxVector3Value.y);
+				vector3.z = Mathf.Clamp(obj.vector3Value.z, action.vector3Value.z, action.maxVector3Value.z);
+				obj.vector3Value = vector3;
 				break;
 			}
 			case DataType.Rect: {

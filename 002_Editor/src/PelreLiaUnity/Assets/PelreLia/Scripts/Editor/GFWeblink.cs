@@ -10,7 +10,7 @@ namespace PelreLia
 	internal class WebLinkHandler
 	{
 		[OnOpenAsset(1)]
-		public static bool step1 (int instanceID , int line)
+		public static bool OpenWebLink (int instanceID , int line)
 		{
 			var obj = EditorUtility.InstanceIDToObject(instanceID);
 			string assetPath = AssetDatabase.GetAssetPath(obj);

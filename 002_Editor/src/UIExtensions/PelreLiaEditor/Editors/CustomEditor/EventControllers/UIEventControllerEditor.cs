@@ -3,6 +3,6 @@ using UnityEditor;
 namespace PelreLia {
 
 [CustomEditor(typeof(UIEventController), editorForChildClasses: true)]
-sealed class UIControllerEditor : EventControllerEditor {}
+sealed class UIEventControllerEditor : EventControllerEditor {}
 
 }
