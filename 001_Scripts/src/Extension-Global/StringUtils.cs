@@ -98,8 +98,7 @@ namespace PelreLia
             if (s == null || s.Length == 0)
                 return "";
             _gameObject = gameObject;
-            string naive = Regex.Replace(s, @"\$\{([<]?([^<>}]+)[>]?|([^<>]*)[<]([^>]+)[>])\}", ExpandVariable);
-            return naive;
+            return Regex.Replace(s, @"\$\{([<]?([^<>}]+)[>]?|([^<>]*)[<]([^>]+)[>])\}", ExpandVariable);
         }
 
         private static string ExpandVariable(Match match)

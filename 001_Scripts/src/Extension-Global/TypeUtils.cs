@@ -47,9 +47,7 @@ namespace PelreLia
 
         public static bool IsUnsupportedType(System.Type type)
         {
-            bool flag = type.IsArray;
-            flag = flag || type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>);
-            return flag;
+            return type.IsArray || type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>);
         }
     }
 }

@@ -28,8 +28,7 @@ namespace PelreLia
 
         public static int VersionNumbersToInt(int major, int minor, int fix)
         {
-            int value = major * 1000 + minor * 100 + fix;
-            return value;
+            return major * 1000 + minor * 100 + fix;
         }
 
         public static int v10Int = VersionStringToInt("1.0");

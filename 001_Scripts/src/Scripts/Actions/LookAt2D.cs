@@ -114,15 +114,14 @@ namespace PelreLia {
 			_startPosition = _targetTransform.position;
 			_startAngle = _targetTransform.eulerAngles.z;
 			if (_mode == Mode.Velocity) {
-				float num = GetAngle(_startPosition, _lookPosition);
-				duration = (float)(Mathf.Abs(Mathf.DeltaAngle(_startAngle, num)) / _speedVar.GetValue(_speed));
+				float angle = GetAngle(_startPosition, _lookPosition);
+				duration = Mathf.Abs(Mathf.DeltaAngle(_startAngle, angle)) / _speedVar.GetValue(_speed);
 			}
 		}
 
 		private float GetAngle(Vector2 startPosition, Vector2 lookPosition) {
 			Vector2 vector = lookPosition - startPosition;
-			float num = Mathf.Atan2(vector.y, vector.x) * 57.29578f + _angleOffsets[(int)forwardDirection];
-			return num;
+			return Mathf.Atan2(vector.y, vector.x) * Mathf.Rad2Deg + _angleOffsets[(int)forwardDirection];
 		}
 
 		protected override void OnExecute() {
@@ -150,9 +149,9 @@ namespace PelreLia {
 				break;
 			}
 			if (position != _lookPosition) {
-				float num = GetAngle(_startPosition, _lookPosition);
+				float angle = GetAngle(_startPosition, _lookPosition);
 				float t = MathUtils.EaseDelta(elapsedUnit, easingType, easingCurve);
-				_targetTransform.rotation = Quaternion.AngleAxis(Mathf.LerpAngle(_startAngle, num, t), Vector3.forward);
+				_targetTransform.rotation = Quaternion.AngleAxis(Mathf.LerpAngle(_startAngle, angle, t), Vector3.forward);
 			}
 		}
 

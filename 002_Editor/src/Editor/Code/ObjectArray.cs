@@ -247,8 +247,7 @@ namespace PelreLia
                     listObjects.RemoveAt(i);
             }
 
-            object[] newObjects = listObjects.ToArray();
-            return newObjects;
+            return listObjects.ToArray();
         }
     }
 }

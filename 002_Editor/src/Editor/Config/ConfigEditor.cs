@@ -48,8 +48,7 @@ namespace PelreLia
 				return false;
 			}
 
-			bool result = serializedObject.ApplyModifiedProperties();
-			return result;
+			return serializedObject.ApplyModifiedProperties();
 		}
 	}
 }

@@ -288,9 +288,7 @@ namespace PelreLia
 			if (serializedObject == null)
 				return false;
 
-			bool modified = serializedObject.ApplyModifiedProperties(); 
-			
-			return modified;
+			return serializedObject.ApplyModifiedProperties();
 		}
 
 		

@@ -91,8 +91,8 @@ namespace PelreLia {
 			_startRotation = _transform.rotation;
 			if (_mode == Mode.Velocity) {
 				Quaternion to = Quaternion.LookRotation(_lookPosition - _transform.position);
-				float num = Quaternion.Angle(_startRotation, to);
-				duration = (float)(num / _speedVar.GetValue(_speed));
+				float angle = Quaternion.Angle(_startRotation, to);
+				duration = angle / _speedVar.GetValue(_speed);
 			}
 		}
 

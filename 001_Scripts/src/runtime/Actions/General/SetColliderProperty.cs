@@ -85,13 +85,13 @@ namespace PelreLia
                 switch (_boxProperty)
                 {
                     case BoxColliderProperty.Center:
-                        box.center = (Vector3)_valueVar.GetValue(_vector3Value);
+                        box.center = _valueVar.GetValue(_vector3Value);
                         break;
                     case BoxColliderProperty.Enabled:
-                        collider.enabled = (bool)_valueVar.GetValue(_boolValue);
+                        collider.enabled = _valueVar.GetValue(_boolValue);
                         break;
                     case BoxColliderProperty.IsTrigger:
-                        collider.isTrigger = (bool)_valueVar.GetValue(_boolValue);
+                        collider.isTrigger = _valueVar.GetValue(_boolValue);
                         break;
                     case BoxColliderProperty.Material:
                         collider.material = _valueVar.GetValue(_materialValue) as PhysicMaterial;
@@ -100,10 +100,10 @@ namespace PelreLia
                         collider.sharedMaterial = _valueVar.GetValue(_materialValue) as PhysicMaterial;
                         break;
                     case BoxColliderProperty.Size:
-                        box.size = (Vector3)_valueVar.GetValue(_vector3Value);
+                        box.size = _valueVar.GetValue(_vector3Value);
                         break;
                     case BoxColliderProperty.ContactOffset:
-                        box.contactOffset = (float)_valueVar.GetValue(_floatValue);
+                        box.contactOffset = _valueVar.GetValue(_floatValue);
                         break;
                 }
                 return;
@@ -115,25 +115,25 @@ namespace PelreLia
                 switch (_sphereProperty)
                 {
                     case SphereColliderProperty.Center:
-                        sphere.center = (Vector3)_valueVar.GetValue(_vector3Value);
+                        sphere.center = _valueVar.GetValue(_vector3Value);
                         break;
                     case SphereColliderProperty.Enabled:
-                        collider.enabled = (bool)_valueVar.GetValue(_boolValue);
+                        collider.enabled = _valueVar.GetValue(_boolValue);
                         break;
                     case SphereColliderProperty.IsTrigger:
-                        collider.isTrigger = (bool)_valueVar.GetValue(_boolValue);
+                        collider.isTrigger = _valueVar.GetValue(_boolValue);
                         break;
                     case SphereColliderProperty.Material:
                         collider.material = _valueVar.GetValue(_materialValue) as PhysicMaterial;
                         break;
                     case SphereColliderProperty.Radius:
-                        sphere.radius = (float)_valueVar.GetValue(_floatValue);
+                        sphere.radius = _valueVar.GetValue(_floatValue);
                         break;
                     case SphereColliderProperty.SharedMaterial:
                         collider.sharedMaterial = _valueVar.GetValue(_materialValue) as PhysicMaterial;
                         break;
                     case SphereColliderProperty.ContactOffset:
-                        sphere.contactOffset = (float)_valueVar.GetValue(_floatValue);
+                        sphere.contactOffset = _valueVar.GetValue(_floatValue);
                         break;
                 }
                 return;
@@ -145,31 +145,31 @@ namespace PelreLia
                 switch (_capsuleProperty)
                 {
                     case CapsuleColliderProperty.Center:
-                        capsule.center = (Vector3)_valueVar.GetValue(_vector3Value);
+                        capsule.center = _valueVar.GetValue(_vector3Value);
                         break;
                     case CapsuleColliderProperty.Direction:
                         capsule.direction = (int)(Axis)_valueVar.GetValue(_axisValue);
                         break;
                     case CapsuleColliderProperty.Enabled:
-                        collider.enabled = (bool)_valueVar.GetValue(_boolValue);
+                        collider.enabled = _valueVar.GetValue(_boolValue);
                         break;
                     case CapsuleColliderProperty.Height:
-                        capsule.height = (float)_valueVar.GetValue(_floatValue);
+                        capsule.height = _valueVar.GetValue(_floatValue);
                         break;
                     case CapsuleColliderProperty.IsTrigger:
-                        collider.isTrigger = (bool)_valueVar.GetValue(_boolValue);
+                        collider.isTrigger = _valueVar.GetValue(_boolValue);
                         break;
                     case CapsuleColliderProperty.Material:
                         collider.material = _valueVar.GetValue(_materialValue) as PhysicMaterial;
                         break;
                     case CapsuleColliderProperty.Radius:
-                        capsule.radius = (float)_valueVar.GetValue(_floatValue);
+                        capsule.radius = _valueVar.GetValue(_floatValue);
                         break;
                     case CapsuleColliderProperty.SharedMaterial:
                         collider.sharedMaterial = _valueVar.GetValue(_materialValue) as PhysicMaterial;
                         break;
                     case CapsuleColliderProperty.ContactOffset:
-                        capsule.contactOffset = (float)_valueVar.GetValue(_floatValue);
+                        capsule.contactOffset = _valueVar.GetValue(_floatValue);
                         break;
                 }
                 return;
@@ -181,13 +181,13 @@ namespace PelreLia
                 switch (_meshProperty)
                 {
                     case MeshColliderProperty.Convex:
-                        mesh.convex = (bool)_valueVar.GetValue(_boolValue);
+                        mesh.convex = _valueVar.GetValue(_boolValue);
                         break;
                     case MeshColliderProperty.Enabled:
-                        collider.enabled = (bool)_valueVar.GetValue(_boolValue);
+                        collider.enabled = _valueVar.GetValue(_boolValue);
                         break;
                     case MeshColliderProperty.IsTrigger:
-                        collider.isTrigger = (bool)_valueVar.GetValue(_boolValue);
+                        collider.isTrigger = _valueVar.GetValue(_boolValue);
                         break;
                     case MeshColliderProperty.Material:
                         collider.material = _valueVar.GetValue(_materialValue) as PhysicMaterial;
@@ -199,7 +199,7 @@ namespace PelreLia
                         mesh.sharedMesh = _valueVar.GetValue(_meshValue) as Mesh;
                         break;
                     case MeshColliderProperty.ContactOffset:
-                        mesh.contactOffset = (float)_valueVar.GetValue(_floatValue);
+                        mesh.contactOffset = _valueVar.GetValue(_floatValue);
                         break;
                 }
                 return;
@@ -211,37 +211,37 @@ namespace PelreLia
                 switch (_wheelProperty)
                 {
                     case WheelColliderProperty.BrakeTorque:
-                        wheel.brakeTorque = (float)_valueVar.GetValue(_floatValue);
+                        wheel.brakeTorque = _valueVar.GetValue(_floatValue);
                         break;
                     case WheelColliderProperty.Center:
-                        wheel.center = (Vector3)_valueVar.GetValue(_vector3Value);
+                        wheel.center = _valueVar.GetValue(_vector3Value);
                         break;
                     case WheelColliderProperty.ContactOffset:
-                        collider.contactOffset = (float)_valueVar.GetValue(_floatValue);
+                        collider.contactOffset = _valueVar.GetValue(_floatValue);
                         break;
                     case WheelColliderProperty.Enabled:
-                        collider.enabled = (bool)_valueVar.GetValue(_boolValue);
+                        collider.enabled = _valueVar.GetValue(_boolValue);
                         break;
                     case WheelColliderProperty.ForceAppPointDistance:
-                        wheel.forceAppPointDistance = (float)_valueVar.GetValue(_floatValue);
+                        wheel.forceAppPointDistance = _valueVar.GetValue(_floatValue);
                         break;
                     case WheelColliderProperty.ForwardFriction:
                         // No soportado
                         break;
                     case WheelColliderProperty.IsTrigger:
-                        collider.isTrigger = (bool)_valueVar.GetValue(_boolValue);
+                        collider.isTrigger = _valueVar.GetValue(_boolValue);
                         break;
                     case WheelColliderProperty.Mass:
-                        wheel.mass = (float)_valueVar.GetValue(_floatValue);
+                        wheel.mass = _valueVar.GetValue(_floatValue);
                         break;
                     case WheelColliderProperty.Material:
                         collider.material = _valueVar.GetValue(_materialValue) as PhysicMaterial;
                         break;
                     case WheelColliderProperty.MotorTorque:
-                        wheel.motorTorque = (float)_valueVar.GetValue(_floatValue);
+                        wheel.motorTorque = _valueVar.GetValue(_floatValue);
                         break;
                     case WheelColliderProperty.Radius:
-                        wheel.radius = (float)_valueVar.GetValue(_floatValue);
+                        wheel.radius = _valueVar.GetValue(_floatValue);
                         break;
                     case WheelColliderProperty.SharedMaterial:
                         collider.sharedMaterial = _valueVar.GetValue(_materialValue) as PhysicMaterial;
@@ -250,16 +250,16 @@ namespace PelreLia
                         // No soportado
                         break;
                     case WheelColliderProperty.SteerAngle:
-                        wheel.steerAngle = (float)_valueVar.GetValue(_floatValue);
+                        wheel.steerAngle = _valueVar.GetValue(_floatValue);
                         break;
                     case WheelColliderProperty.SuspensionDistance:
-                        wheel.suspensionDistance = (float)_valueVar.GetValue(_floatValue);
+                        wheel.suspensionDistance = _valueVar.GetValue(_floatValue);
                         break;
                     case WheelColliderProperty.SuspensionSpring:
                         // No soportado
                         break;
                     case WheelColliderProperty.WheelDampingRate:
-                        wheel.wheelDampingRate = (float)_valueVar.GetValue(_floatValue);
+                        wheel.wheelDampingRate = _valueVar.GetValue(_floatValue);
                         break;
                 }
                 return;
@@ -271,13 +271,13 @@ namespace PelreLia
                 switch (_terrainProperty)
                 {
                     case TerrainColliderProperty.ContactOffset:
-                        collider.contactOffset = (float)_valueVar.GetValue(_floatValue);
+                        collider.contactOffset = _valueVar.GetValue(_floatValue);
                         break;
                     case TerrainColliderProperty.Enabled:
-                        collider.enabled = (bool)_valueVar.GetValue(_boolValue);
+                        collider.enabled = _valueVar.GetValue(_boolValue);
                         break;
                     case TerrainColliderProperty.IsTrigger:
-                        collider.isTrigger = (bool)_valueVar.GetValue(_boolValue);
+                        collider.isTrigger = _valueVar.GetValue(_boolValue);
                         break;
                     case TerrainColliderProperty.Material:
                         collider.material = _valueVar.GetValue(_materialValue) as PhysicMaterial;

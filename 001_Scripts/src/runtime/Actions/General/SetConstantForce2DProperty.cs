@@ -47,13 +47,13 @@ namespace PelreLia
             switch (_property)
             {
                 case Property.Force:
-                    obj.force = (Vector2)_valueVar.GetValue(_forceValue);
+                    obj.force = _valueVar.GetValue(_forceValue);
                     break;
                 case Property.RelativeForce:
-                    obj.relativeForce = (Vector2)_valueVar.GetValue(_relativeForceValue);
+                    obj.relativeForce = _valueVar.GetValue(_relativeForceValue);
                     break;
                 case Property.Torque:
-                    obj.torque = (float)_valueVar.GetValue(_torqueValue);
+                    obj.torque = _valueVar.GetValue(_torqueValue);
                     break;
             }
         }

@@ -50,16 +50,16 @@ namespace PelreLia
             switch (_property)
             {
                 case Property.Force:
-                    obj.force = (Vector3)_valueVar.GetValue(_forceValue);
+                    obj.force = _valueVar.GetValue(_forceValue);
                     break;
                 case Property.RelativeForce:
-                    obj.relativeForce = (Vector3)_valueVar.GetValue(_relativeForceValue);
+                    obj.relativeForce = _valueVar.GetValue(_relativeForceValue);
                     break;
                 case Property.RelativeTorque:
-                    obj.relativeTorque = (Vector3)_valueVar.GetValue(_relativeTorqueValue);
+                    obj.relativeTorque = _valueVar.GetValue(_relativeTorqueValue);
                     break;
                 case Property.Torque:
-                    obj.torque = (Vector3)_valueVar.GetValue(_torqueValue);
+                    obj.torque = _valueVar.GetValue(_torqueValue);
                     break;
             }
         }

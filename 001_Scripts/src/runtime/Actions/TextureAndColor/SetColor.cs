@@ -36,7 +36,7 @@ namespace PelreLia
         /// </summary>
         public Color color
         {
-            get { return (Color)_colorVar.GetValue(_color); }
+            get { return _colorVar.GetValue(_color); }
         }
 
         protected override void OnReset()

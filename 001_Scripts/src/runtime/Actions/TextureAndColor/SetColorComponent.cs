@@ -60,11 +60,11 @@ namespace PelreLia
         {
             if (_valueType == ValueType.Integer)
             {
-                Execute(_variable, component, (int)_valueVar.GetValue(_value));
+                Execute(_variable, component, _valueVar.GetValue(_value));
             }
             else if (_valueType == ValueType.Float)
             {
-                Execute(_variable, component, (float)_valueVar.GetValue(_floatValue));
+                Execute(_variable, component, _valueVar.GetValue(_floatValue));
             }
         }
 

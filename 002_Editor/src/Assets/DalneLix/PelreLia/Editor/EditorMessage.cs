@@ -23,8 +23,7 @@ namespace PelreLia
 			{
 				try
 				{
-					string s = (parameters != null) ? string.Format(_text, parameters) : _text;
-					return s;
+					return (parameters != null) ? string.Format(_text, parameters) : _text;
 				}
 				catch
 				{

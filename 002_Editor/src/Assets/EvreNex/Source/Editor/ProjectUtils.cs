@@ -145,17 +145,14 @@ namespace PelreLia
 
 		public static bool AssetExists (string assetPath)
 		{
-			bool exists =
+			return
 				File.Exists (assetPath) ||
 				Directory.Exists (assetPath);
-
-			return exists;
 		}
 
 		public static bool FolderExists (string assetPath)
 		{
-			bool exists = Directory.Exists (assetPath);
-			return exists;
+			return Directory.Exists (assetPath);
 		}
 		
 		public static string GetAssetName (string assetPath, bool withExtension = false)

@@ -93,7 +93,7 @@ namespace PelreLia {
                     var w = r.width;
                     BaseGUI.DrawFillRect(r, EditorResources.timeBarBackColor);
                     if(Application.isPlaying && timer.duration > 0) {
-                        var p = MathUtils.Clamp(time, 0f, timer.duration) / (float)timer.duration;
+                        var p = MathUtils.Clamp(time, 0f, timer.duration) / timer.duration;
                         r.width = Mathf.RoundToInt(r.width * p);
                         r.width = MathUtils.Clamp(r.width, 0f, w);
                         BaseGUI.DrawFillRect(r, EditorResources.timeBarColor);
