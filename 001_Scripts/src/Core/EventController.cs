@@ -9,7 +9,6 @@ namespace PelreLia
 	[HideInSelector]
 	public abstract class EventController: BaseBehaviour, IEventDispatcher, IHidden
 	{
-		private static List<GameObject>			_gameObjects;
 		
 		public delegate EventController CreateControllerDelegate(GameObject gameObject);
 
@@ -59,19 +58,15 @@ namespace PelreLia
 		public static List<GameObject> GetGameObjectsInScene()
 		{
 			// rebuilt on every call so the list follows scene loads and object changes
-			_gameObjects = null;
-			if(_gameObjects == null)
-			{
-				_gameObjects = new List<GameObject>();
+			var gameObjects = new List<GameObject>();
 	
-				var levelGameObjects	= SceneManager.GetActiveScene().GetRootGameObjects();
+			var levelGameObjects	= SceneManager.GetActiveScene().GetRootGameObjects();
 
-				for(int i = 0; i < levelGameObjects.Length; i++)
-				{
-					AddGameObjectHierarchyToList(levelGameObjects[i], _gameObjects);
-				}
+			for(int i = 0; i < levelGameObjects.Length; i++)
+			{
+				AddGameObjectHierarchyToList(levelGameObjects[i], gameObjects);
 			}
-			return _gameObjects;
+			return gameObjects;
 		}
 
 		
