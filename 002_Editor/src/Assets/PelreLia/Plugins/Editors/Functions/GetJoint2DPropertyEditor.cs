@@ -709,7 +709,6 @@ namespace PelreLia
 					case WheelJointProperty.ReactionForce:
 					case WheelJointProperty.Anchor:
 					case WheelJointProperty.ConnectedAnchor:
-					case WheelJointProperty.JointTranslation:
 						OutputField(DataType.Vector2);
 						break;
 					case WheelJointProperty.EnableCollision:
@@ -721,6 +720,7 @@ namespace PelreLia
 					case WheelJointProperty.BreakTorque:
 					case WheelJointProperty.ReactionTorque:
 					case WheelJointProperty.JointSpeed:
+					case WheelJointProperty.JointTranslation:
 					case WheelJointProperty.Motor_MaxTorque:
 					case WheelJointProperty.Motor_Speed:
 					case WheelJointProperty.Suspension_Angle:
