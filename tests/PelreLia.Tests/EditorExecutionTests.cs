@@ -66,7 +66,7 @@ namespace PelreLia.Tests
 			Set(program.AddAction<AddSelectionToList>(), "_list", list);
 			Command command = AddCommand(go, program, "Collect");
 			Selection.objects = new UnityEngine.Object[] { a, b };
-			EditorHost.dialogComplexAnswer = 1;
+			EditorHost.dialogComplexAnswer = 2; // Unity's index of the Alt button
 			Click(Editor.CreateEditor(command), "Collect");
 			Assert.True(program.finished);
 			Assert.Equal("Collecting", EditorHost.lastProgressInfo);
@@ -75,6 +75,12 @@ namespace PelreLia.Tests
 			Assert.Equal("Title: Message", EditorHost.lastDialog);
 			Assert.Equal(DialogChoice.Alt, choice.GetValue((Enum)null));
 			Assert.Equal(new[] { a, b }, Enumerable.Range(0, list.Count).Select(list.GetObjectAt));
+			// Escape or the window's close button answers as Cancel
+			EditorHost.dialogComplexAnswer = 1;
+			Variable dismissed = AddVariable(go, "dismissed", 0);
+			Set(dialog, "_output", dismissed);
+			Click(Editor.CreateEditor(command), "Collect");
+			Assert.Equal(DialogChoice.Cancel, dismissed.GetValue((Enum)null));
 		}
 
 		[Fact]

@@ -72,15 +72,15 @@ namespace PelreLia
 				break;
 				
 			case DisplayDialog.DialogType.OkCancelAlt:
-				int complexChoice = EditorUtility.DisplayDialogComplex(t.title, t.message, t.ok, t.alt, t.cancel);
+				int complexChoice = EditorUtility.DisplayDialogComplex(t.title, t.message, t.ok, t.cancel, t.alt);
 				
 				if(complexChoice == 1)
 				{
-					choice = DialogChoice.Alt;
+					choice = DialogChoice.Cancel;
 				}
 				else if(complexChoice == 2)
 				{
-					choice = DialogChoice.Cancel;
+					choice = DialogChoice.Alt;
 				}
 				break;
 			}
