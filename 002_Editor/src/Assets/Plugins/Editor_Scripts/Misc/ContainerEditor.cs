@@ -311,7 +311,7 @@ namespace PelreLia {
 				}
 			}
 			
-			if (BaseGUI.indentLevel > 0) {
+			if (BaseGUI.indentLevel > 1) {
 				EditorGUIUtility.fieldWidth += 15;
 			}
 			
