@@ -125,8 +125,8 @@ public class ListEditor : DataBlockEditor
         {
             SaveProperties();
 
-            list.Clear();
             Undo.RecordObject(list, "Change List Type");
+            list.Clear();
             // The data type is set last because setting the type changes it
             list.type = newType;
             list.dataType = newDataType;
